@@ -1193,7 +1193,7 @@ namespace WindowsFormsApplication_AirSet
                                 frmDAL.Set_FadeTime(feedback[7]);
                                 frmDAL.Set_ExtFadeTimeBase(feedback[8]);
                                 frmDAL.Set_ExtFadeTimeMult(feedback[9]);
-                                frmDAL.Set_EOF(AirSet.g_aryAnswer[28]);
+                                frmDAL.Set_EOF(feedback[28]);
                                 label_STATUS.Text = str_Reading + "100%";
                             }
                         }

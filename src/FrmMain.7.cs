@@ -407,15 +407,15 @@ namespace WindowsFormsApplication_AirSet
                                 temp[cnt++] = drv_dim_mode;
                                 temp[cnt++] = pwr_on_dim_mode;
                                 temp[cnt++] = (byte)(TsDimLev[0] >> 8); temp[cnt++] = (byte)TsDimLev[0];
-                                temp[cnt++] = (byte)(TsDimTim[0] >> 8); temp[cnt++] = (byte)TsDimTim[0];
+                                temp[cnt++] = (byte)((UInt16)TsDimTim[0] >> 8); temp[cnt++] = (byte)TsDimTim[0];
                                 temp[cnt++] = (byte)(TsDimLev[1] >> 8); temp[cnt++] = (byte)TsDimLev[1];
-                                temp[cnt++] = (byte)(TsDimTim[1] >> 8); temp[cnt++] = (byte)TsDimTim[1];
+                                temp[cnt++] = (byte)((UInt16)TsDimTim[1] >> 8); temp[cnt++] = (byte)TsDimTim[1];
                                 temp[cnt++] = (byte)(TsDimLev[2] >> 8); temp[cnt++] = (byte)TsDimLev[2];
-                                temp[cnt++] = (byte)(TsDimTim[2] >> 8); temp[cnt++] = (byte)TsDimTim[2];
+                                temp[cnt++] = (byte)((UInt16)TsDimTim[2] >> 8); temp[cnt++] = (byte)TsDimTim[2];
                                 temp[cnt++] = (byte)(TsDimLev[3] >> 8); temp[cnt++] = (byte)TsDimLev[3];
-                                temp[cnt++] = (byte)(TsDimTim[3] >> 8); temp[cnt++] = (byte)TsDimTim[3];
+                                temp[cnt++] = (byte)((UInt16)TsDimTim[3] >> 8); temp[cnt++] = (byte)TsDimTim[3];
                                 temp[cnt++] = (byte)(TsDimLev[4] >> 8); temp[cnt++] = (byte)TsDimLev[4];
-                                temp[cnt++] = (byte)(TsDimTim[4] >> 8); temp[cnt++] = (byte)TsDimTim[4];
+                                temp[cnt++] = (byte)((UInt16)TsDimTim[4] >> 8); temp[cnt++] = (byte)TsDimTim[4];
                                 temp[cnt++] = (byte)(TsDimLev[5] >> 8); temp[cnt++] = (byte)TsDimLev[5];
                                 temp[cnt++] = (byte)(TsSlewRate >> 8); temp[cnt++] = (byte)TsSlewRate;
                                 if (drv_dim_mode == 15)

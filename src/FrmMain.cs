@@ -353,17 +353,17 @@ namespace WindowsFormsApplication_AirSet
         }
 
         // 接收数据
-        public void ReceiveMessage(byte[] ReadBuffer, ref uint pReadLen)
+        public byte ReceiveMessage(byte[] ReadBuffer, ref uint pReadLen)
         {
             if (m_hHID == new IntPtr(-1))
             {
-                return;
+                return 0;
             }
             // The buffer length goes in as pReadLen before the threaded read. With no handle,
             // pReadLen is left as the caller passed it.
             pReadLen = Convert.ToUInt32(ReadBuffer.Length);
 
-            CH9326DLL.CH9326ReadThreadData(m_hHID, ReadBuffer, ref pReadLen);
+            return (byte)CH9326DLL.CH9326ReadThreadData(m_hHID, ReadBuffer, ref pReadLen);
         }
 
         private void Change_EnableSTA_Button(bool En)
@@ -749,6 +749,14 @@ namespace WindowsFormsApplication_AirSet
                     frmDMX.Visible = true;
                 }
             }
+        }
+
+        private void bt_Import_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_Export_Click(object sender, EventArgs e)
+        {
         }
     }
 }

@@ -1,0 +1,10 @@
+// SKELETON: to be replaced by the real page or dialog.
+using System.Windows.Forms;
+
+namespace WindowsFormsApplication_AirSet
+{
+    public partial class FormHelp : Form
+    {
+
+    }
+}
