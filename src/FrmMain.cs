@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
@@ -751,12 +752,201 @@ namespace WindowsFormsApplication_AirSet
             }
         }
 
+        /// <summary>
+        /// Load: puts every value of a profile file saved by bt_Export_Click back on its page
+        /// through the page's own Set members, so that a following Write programs it. Cancel
+        /// changes nothing; a file that cannot be read shows str_Err2.
+        /// </summary>
         private void bt_Import_Click(object sender, EventArgs e)
         {
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+
+            try
+            {
+                xmlDoc.Load(openFileDialog.FileName);
+                XmlElement root = xmlDoc.DocumentElement;
+                string Val(string path) { return root.SelectSingleNode(path).InnerText; }
+                byte B(string path) { return byte.Parse(Val(path)); }
+                ushort W(string path) { return ushort.Parse(Val(path)); }
+                double D(string path) { return double.Parse(Val(path), CultureInfo.InvariantCulture); }
+
+                ushort[] lev = new ushort[6];
+                double[] tim = new double[6];
+                for (int i = 0; i < 6; i++)
+                {
+                    lev[i] = W("timer/Lev" + i);
+                    tim[i] = D("timer/Tim" + i);
+                }
+                byte tmr_mode = B("timer/Mode");
+                frmTmr.SetModeNFC(tmr_mode);
+                frmTmr.SetConfig(tmr_mode, lev, tim, W("timer/Slew"));
+                frmTmr.SetMidNight(B("timer/MidNight"));
+                frmTmr.SetPwrOnTime(B("timer/PwrOnTime") / 2m);
+
+                decimal[] clo_lev = new decimal[14];
+                ushort[] clo_tim = new ushort[14];
+                for (int i = 0; i < 14; i++)
+                {
+                    clo_lev[i] = decimal.Parse(Val("clo/Lev" + i), CultureInfo.InvariantCulture);
+                    clo_tim[i] = W("clo/Tim" + i);
+                }
+                frmCLO.SetConfig(clo_lev, clo_tim);
+
+                frmOTP.Reset_Config(W("otp/THigh"), W("otp/TLow"), B("otp/Dim"));
+
+                frmHome.ResetIoutSet(W("home/IoutSet"));
+                frmHome.SetDimModeNFC(B("home/DimMode") == 11 ? tmr_mode : B("home/DimMode"));
+                frmHome.SetDimOff_L(D("home/DimOff_L"));
+                frmHome.SetDimOff_H(D("home/DimOff_H"));
+                frmHome.SetCLOEna(bool.Parse(Val("home/CLOEna")));
+                frmHome.SetLampOTPEna(bool.Parse(Val("home/LampOTPEna")));
+
+                frmDAL.Set_ShortAddr(B("dali/ShortAddr"));
+                frmDAL.Set_DimmCurve(B("dali/DimmCurve"));
+                frmDAL.Set_PowerOnLevel(B("dali/PowerOnLevel"));
+                frmDAL.Set_SystemFailureLevel(B("dali/SystemFailureLevel"));
+                frmDAL.Set_MinimumLevel(B("dali/MinimumLevel"));
+                frmDAL.Set_MaximumLevel(B("dali/MaximumLevel"));
+                frmDAL.Set_FadeRate(B("dali/FadeRate"));
+                frmDAL.Set_FadeTime(B("dali/FadeTime"));
+                frmDAL.Set_EOF(B("dali/EOF"));
+
+                frmD4i.Show_GTIN(ulong.Parse(Val("d4i/GTIN")));
+                frmD4i.Show_ID_Number(ulong.Parse(Val("d4i/ID_Number")));
+                frmD4i.Show_Rated_Life(B("d4i/Rated_Life"));
+                frmD4i.Show_Rated_Temp(B("d4i/Rated_Temp"));
+                frmD4i.Show_Man_YY(B("d4i/Man_YY"));
+                frmD4i.Show_Man_WW(B("d4i/Man_WW"));
+                frmD4i.Show_InputPwr(W("d4i/InputPwr"));
+                frmD4i.Show_InputPwrMin(W("d4i/InputPwrMin"));
+                frmD4i.Show_AcVoltMin(W("d4i/AcVoltMin"));
+                frmD4i.Show_AcVoltMax(W("d4i/AcVoltMax"));
+                frmD4i.Show_LightOutput(uint.Parse(Val("d4i/LightOutput")));
+                frmD4i.Show_CRI(B("d4i/CRI"));
+                frmD4i.Show_CCT(W("d4i/CCT"));
+                frmD4i.Show_DisTyp(B("d4i/DisTyp"));
+                frmD4i.Show_Color(Val("d4i/Color"));
+                frmD4i.Show_Rated_Starts(W("d4i/Rated_Starts"));
+                frmD4i.Show_BPS_Sta(B("d4i/BPS_Sta"));
+                frmD4i.Show_ID_String(Val("d4i/ID_String"));
+
+                frmDMX.Set_ShortAddr(W("dmx/ShortAddr"));
+            }
+            catch
+            {
+                label_STATUS.Text = str_Err2;
+            }
         }
 
+        /// <summary>
+        /// Save: writes every setting the pages hold, taken through their own Get members, to a
+        /// profile file, one element per value as Config.xml is kept. Cancel changes nothing.
+        /// </summary>
         private void bt_Export_Click(object sender, EventArgs e)
         {
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            XmlDocument xml_Doc = new XmlDocument();
+            XmlElement content_root = xml_Doc.CreateElement("profile");
+            xml_Doc.AppendChild(content_root);
+            XmlElement group = null;
+            void Group(string name) { group = xml_Doc.CreateElement(name); content_root.AppendChild(group); }
+            void Add(string name, object value)
+            {
+                XmlElement node = xml_Doc.CreateElement(name);
+                node.InnerText = Convert.ToString(value, CultureInfo.InvariantCulture);
+                group.AppendChild(node);
+            }
+
+            Group("home");
+            Add("IoutSet", frmHome.GetIoutSet());
+            Add("DimMode", frmHome.GetDimModeNFC());
+            Add("DimOff_L", frmHome.GetDimOff_L());
+            Add("DimOff_H", frmHome.GetDimOff_H());
+            Add("CLOEna", frmHome.GetCLOEna());
+            Add("LampOTPEna", frmHome.GetLampOTPEna());
+
+            Group("timer");
+            ushort[] lev = new ushort[6];
+            double[] tim = new double[6];
+            ushort slew = 0;
+            byte tmr_mode = frmTmr.GetModeNFC();
+            frmTmr.GetConfig(tmr_mode, ref lev, ref tim, ref slew);
+            Add("Mode", tmr_mode);
+            for (int i = 0; i < 6; i++)
+            {
+                Add("Lev" + i, lev[i]);
+                Add("Tim" + i, tim[i]);
+            }
+            Add("Slew", slew);
+            Add("MidNight", frmTmr.GetMidNight());
+            Add("PwrOnTime", frmTmr.GetPwrOnTime());
+
+            Group("clo");
+            decimal[] clo_lev = new decimal[14];
+            ushort[] clo_tim = new ushort[14];
+            frmCLO.GetConfig(ref clo_lev, ref clo_tim);
+            for (int i = 0; i < 14; i++)
+            {
+                Add("Lev" + i, clo_lev[i]);
+                Add("Tim" + i, clo_tim[i]);
+            }
+
+            Group("otp");
+            ushort t_high = 0, t_low = 0;
+            byte dim = 0;
+            frmOTP.GetConfig(ref t_high, ref t_low, ref dim);
+            Add("THigh", t_high);
+            Add("TLow", t_low);
+            Add("Dim", dim);
+
+            Group("dali");
+            Add("ShortAddr", frmDAL.Get_ShortAddr());
+            Add("DimmCurve", frmDAL.Get_DimmCurve());
+            Add("PowerOnLevel", frmDAL.Get_PowerOnLevel());
+            Add("SystemFailureLevel", frmDAL.Get_SystemFailureLevel());
+            Add("MinimumLevel", frmDAL.Get_MinimumLevel());
+            Add("MaximumLevel", frmDAL.Get_MaximumLevel());
+            Add("FadeRate", frmDAL.Get_FadeRate());
+            Add("FadeTime", frmDAL.Get_FadeTime());
+            Add("EOF", frmDAL.Get_EOF());
+
+            Group("d4i");
+            Add("GTIN", frmD4i.Get_GTIN());
+            Add("ID_Number", frmD4i.Get_ID_Number());
+            Add("Rated_Life", frmD4i.Get_Rated_Life());
+            Add("Rated_Temp", frmD4i.Get_Rated_Temp());
+            Add("Man_YY", frmD4i.Get_Man_YY());
+            Add("Man_WW", frmD4i.Get_Man_WW());
+            Add("InputPwr", frmD4i.Get_InputPwr());
+            Add("InputPwrMin", frmD4i.Get_InputPwrMin());
+            Add("AcVoltMin", frmD4i.Get_AcVoltMin());
+            Add("AcVoltMax", frmD4i.Get_AcVoltMax());
+            Add("LightOutput", frmD4i.Get_LightOutput());
+            Add("CRI", frmD4i.Get_CRI());
+            Add("CCT", frmD4i.Get_CCT());
+            Add("DisTyp", frmD4i.Get_DisTyp());
+            Add("Color", frmD4i.Get_Color());
+            Add("Rated_Starts", frmD4i.Get_Rated_Starts());
+            Add("BPS_Sta", frmD4i.Get_BPS_Sta());
+            Add("ID_String", frmD4i.Get_ID_String());
+
+            Group("dmx");
+            Add("ShortAddr", frmDMX.Get_ShortAddr());
+
+            try
+            {
+                xml_Doc.Save(saveFileDialog.FileName);
+            }
+            catch
+            {
+                label_STATUS.Text = str_Err2;
+            }
         }
     }
 }
