@@ -67,6 +67,15 @@ sealed class App : IDisposable
         }
     }
 
+    /// <summary>A path in the checkout (the tests run from tests/bin/...).</summary>
+    public static string Repo(string rel)
+    {
+        var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "stubs")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, rel);
+    }
+
     public static T Ctl<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();
