@@ -64,6 +64,17 @@ sealed class App : IDisposable
                 Ctl<TextBox>(f, "tb_ProfileName").Text = ProfileName;
                 Ctl<Button>(f, "bt_OK").PerformClick();
             }
+            else if (f.GetType().Name == "DialogForm" && f.Visible)    // Mono's file dialog
+            {
+                var buttons = f.Controls.OfType<Button>();
+                if (CancelFile)
+                    buttons.First(b => b.Text == "Cancel").PerformClick();
+                else
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+                    buttons.First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                }
+            }
         }
     }
 
