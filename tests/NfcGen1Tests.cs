@@ -87,6 +87,7 @@ public class NfcGen1Tests : IDisposable
                 app.Get<FormHome>("frmHome").ResetIoutSet(900);
                 app.Get<FormOTP>("frmOTP").Reset_Config(90, 70, 40);
                 app.Get<DAL>("frmDAL").Set_ShortAddr(9);
+                app.Get<D4i>("frmD4i").Show_GTIN(258);
                 app.Click("tBtn_Write");
                 Assert.True(app.WaitStatus("Parameters set up and verify OK", 20000), app.Status);
                 app.Click("tBtn_Write");    // a second click stops the write
@@ -97,9 +98,31 @@ public class NfcGen1Tests : IDisposable
         Assert.Equal(900, Tag.Word(t, 32, 0));
         Assert.Equal(new[] { 700, 900, 40 }, new[] { Tag.Word(t, 40, 4), Tag.Word(t, 40, 6), t[40 * 4 + 17] });
         Assert.Equal(9, t[72 * 4]);
+        Assert.Equal(new byte[] { 0, 0, 0, 0, 1, 2 }, new ArraySegment<byte>(t, 88 * 4, 6));
         var crc = new CheckSum.CRC();
         foreach (uint b in new uint[] { 16, 32, 40, 48, 56, 72 })
             Assert.Equal(0, crc.GetChecksum(t, b * 4, b * 4 + 32));
+    }
+
+    [Fact]
+    public void ReadOfADmxDriverShowsItsAddress()
+    {
+        byte[] t = Tag.Driver("LDX050-1050C-M00-X");
+        Tag.Word(t, 32, 4, 37);
+        Tag.Seal(t);
+        File.WriteAllBytes(tag, t);
+        App.Run(() =>
+        {
+            using (var app = Start())
+            {
+                app.Click("tBtn_Read");
+                Assert.True(app.WaitStatus("Read LED driver parameters OK"), app.Status);
+                Assert.True(app.Get<ToolStripButton>("tBtn_DMX").Visible);
+                Assert.False(app.Get<ToolStripButton>("tBtn_DAL").Visible);
+                Assert.Equal(37, app.Get<DMX>("frmDMX").Get_ShortAddr());
+                Stop(app);
+            }
+        });
     }
 
     [Fact]
