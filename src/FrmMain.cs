@@ -799,7 +799,8 @@ namespace WindowsFormsApplication_AirSet
                 frmOTP.Reset_Config(W("otp/THigh"), W("otp/TLow"), B("otp/Dim"));
 
                 frmHome.ResetIoutSet(W("home/IoutSet"));
-                frmHome.SetDimModeNFC(B("home/DimMode") == 11 ? tmr_mode : B("home/DimMode"));
+                byte dim_mode = B("home/DimMode");
+                frmHome.SetDimModeNFC(dim_mode == 11 ? tmr_mode : dim_mode);
                 frmHome.SetDimOff_L(D("home/DimOff_L"));
                 frmHome.SetDimOff_H(D("home/DimOff_H"));
                 frmHome.SetCLOEna(bool.Parse(Val("home/CLOEna")));
