@@ -265,8 +265,8 @@ namespace WindowsFormsApplication_AirSet
                                 frmHome.SetIoutRang(minOut, maxOut);
                                 if (frmHome.GetDimOFFVisibe())
                                 {
-                                    ushort wd_H = (ushort)dimoff_H;
-                                    ushort wd_L = (ushort)dimoff_L;
+                                    ushort wd_H = (ushort)Math.Round(dimoff_H);
+                                    ushort wd_L = (ushort)Math.Round(dimoff_L);
 
                                     for (byte i = 0; i < temp.Length; i++) temp[i] = byte_get_data[i];
                                     // Thresholds are stored big-endian, high in bytes 8-9 and low

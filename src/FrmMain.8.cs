@@ -83,9 +83,9 @@ namespace WindowsFormsApplication_AirSet
 					}
 					
 					ushort addr1, addr2;
-					// The cast drops any fractional part.
-					addr1 = (ushort)dimoff_h;
-					addr2 = (ushort)dimoff_l;
+					// Rounded to whole hundredths: 0.57 * 100 is 56.99... in binary.
+					addr1 = (ushort)Math.Round(dimoff_h);
+					addr2 = (ushort)Math.Round(dimoff_l);
 					
 					temp[0] = (byte)((addr1>>8)&0xFF);
 					temp[1] = (byte)addr1;

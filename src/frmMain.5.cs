@@ -187,9 +187,9 @@ namespace WindowsFormsApplication_AirSet
                     frmHome.SetDimOff_H(0.2);
                 }
                 Double Iout_Off = frmHome.GetDimOff_L();
-                // Levels are sent in hundredths, and the cast drops the fraction: 0.357 becomes
-                // 35, bytes 0x23, 0x00. Byte 7 selects the level, 1 for low and 2 for high.
-                Iout_Off *= 100;
+                // Levels are sent in whole hundredths: 0.35 becomes 35, bytes 0x23, 0x00. Byte 7
+                // selects the level, 1 for low and 2 for high.
+                Iout_Off = Math.Round(Iout_Off * 100);
                 byte[] temp_byte = new byte[11] { 0x55, 9, 0x50, 0xff, 0xff, 0xff, 0xe5, 0xff, 0xff, 0xff, 0xff };
                 temp_byte[7] = 1;
                 temp_byte[8] = (byte)(((UInt32)Iout_Off) & 0x00ff);
@@ -233,8 +233,8 @@ namespace WindowsFormsApplication_AirSet
             {
                 Double Iout_Off = frmHome.GetDimOff_L();
                 Double Iout_Off_H = frmHome.GetDimOff_H();
-                Iout_Off *= 100;
-                Iout_Off_H *= 100;
+                Iout_Off = Math.Round(Iout_Off * 100);
+                Iout_Off_H = Math.Round(Iout_Off_H * 100);
                 // The high dim-off level is kept at least 20 hundredths above the low one, and the
                 // form is updated to match. Low 0.50 with high 0.60 gives 50 and 60, so high is
                 // raised to 70 and the form shows 0.70.

@@ -242,9 +242,9 @@ namespace WindowsFormsApplication_AirSet
                     {
                         if (CrcCheck.GetChecksum(AirSet.g_aryAnswer, 0, 32) == 0)
                         {
-                            // The casts drop any fraction, so only whole hundredths reach the tag.
-                            UInt16 uiTmp_1 = (UInt16)(Dimoff_H);
-                            UInt16 uiTmp_2 = (UInt16)(Dimoff_L);
+                            // Rounded to whole hundredths: 0.57 * 100 is 56.99... in binary.
+                            UInt16 uiTmp_1 = (UInt16)Math.Round(Dimoff_H);
+                            UInt16 uiTmp_2 = (UInt16)Math.Round(Dimoff_L);
 
                             for (byte i = 0; i < 32; i++)
                             {

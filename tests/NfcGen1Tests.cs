@@ -75,7 +75,7 @@ public class NfcGen1Tests : IDisposable
     [Fact]
     public void WriteProgramsThePagesIntoTheTag()
     {
-        File.WriteAllBytes(tag, Tag.Driver("LDX050-1050C-A00-D"));
+        File.WriteAllBytes(tag, Tag.Driver("APD050-1050C-A00-D"));     // dim-off shown
         App.Run(() =>
         {
             using (var app = Start())
@@ -84,7 +84,11 @@ public class NfcGen1Tests : IDisposable
                 Assert.True(app.WaitStatus("Read LED driver parameters OK"), app.Status);
                 Stop(app);
 
-                app.Get<FormHome>("frmHome").ResetIoutSet(900);
+                var home = app.Get<FormHome>("frmHome");
+                home.ResetIoutSet(900);
+                home.SetDimModeNFC(0x0A);       // 0-10V: the timer mode forces the dim-off levels
+                home.SetDimOff_L(0.29);         // 28.99... and 56.99... in hundredths
+                home.SetDimOff_H(0.57);
                 app.Get<FormOTP>("frmOTP").Reset_Config(90, 70, 40);
                 app.Get<DAL>("frmDAL").Set_ShortAddr(9);
                 app.Get<D4i>("frmD4i").Show_GTIN(258);
@@ -96,6 +100,7 @@ public class NfcGen1Tests : IDisposable
         });
         byte[] t = File.ReadAllBytes(tag);
         Assert.Equal(900, Tag.Word(t, 32, 0));
+        Assert.Equal(new[] { 57, 29 }, new[] { Tag.Word(t, 16, 8), Tag.Word(t, 16, 10) });
         Assert.Equal(new[] { 700, 900, 40 }, new[] { Tag.Word(t, 40, 4), Tag.Word(t, 40, 6), t[40 * 4 + 17] });
         Assert.Equal(9, t[72 * 4]);
         Assert.Equal(new byte[] { 0, 0, 0, 0, 1, 2 }, new ArraySegment<byte>(t, 88 * 4, 6));

@@ -89,12 +89,17 @@ public class NfcGen2Tests : IDisposable
     [Fact]
     public void SyncSavesTheProfileInTheProgrammer()
     {
+        File.WriteAllBytes(tag, Tag.Driver("APD050-1050C-A00-D"));     // dim-off shown
         App.Run(() =>
         {
             using (var app = Start())
             {
                 Read(app);
-                app.Get<FormHome>("frmHome").ResetIoutSet(840);
+                var home = app.Get<FormHome>("frmHome");
+                home.ResetIoutSet(840);
+                home.SetDimModeNFC(0x0A);       // 0-10V: the timer mode forces the dim-off levels
+                home.SetDimOff_L(0.29);
+                home.SetDimOff_H(0.57);
                 app.ProfileName = "Night road";
                 app.Click("tBn_OffLine_Save");
                 Assert.True(app.WaitStatus("Sync Profile OK", 30000), app.Status);
@@ -102,7 +107,8 @@ public class NfcGen2Tests : IDisposable
         });
         string[] lines = File.ReadAllLines(profile);
         Assert.Equal("Night road", lines[0]);
-        Assert.Contains("20: 03 48 0b ff", lines);      // block 32: 840 mA, timer mode 0x0B
+        Assert.Contains("20: 03 48 0a ff", lines);      // block 32: 840 mA, 0-10V
+        Assert.Contains("12: 00 39 00 1d", lines);      // block 18: dim-off 0.57, 0.29
     }
 
     [Fact]
