@@ -436,6 +436,10 @@ namespace WindowsFormsApplication_AirSet
                             frmOTP.Reset_Config(Twd_Ith_x_15, Twd_It_x_15, Bbd_Tmp_Str);
                         }
                     }
+                    else
+                    {
+                        bFail = true;
+                    }
                 }
                 else
                 {
@@ -473,6 +477,10 @@ namespace WindowsFormsApplication_AirSet
                             }
                         }
                     }
+                    else
+                    {
+                        bFail = true;
+                    }
                 }
                 else
                 {
@@ -493,6 +501,10 @@ namespace WindowsFormsApplication_AirSet
                             }
                         }
 
+                    }
+                    else
+                    {
+                        bFail = true;
                     }
                 }
                 else
@@ -645,8 +657,7 @@ namespace WindowsFormsApplication_AirSet
 
 
 
-                // Block 72 is read only when the DALI button is visible. A checksum mismatch here
-                // leaves bFail unchanged.
+                // Block 72 is read only when the DALI button is visible.
                 if (tBtn_DAL.Visible)
                 {
                     if (AirSet.ReadBlock(72))
@@ -669,6 +680,10 @@ namespace WindowsFormsApplication_AirSet
 
                             frmDAL.Set_EOF(AirSet.g_aryAnswer[28]);
 
+                        }
+                        else
+                        {
+                            bFail = true;
                         }
                     }
                     else
@@ -757,6 +772,10 @@ namespace WindowsFormsApplication_AirSet
                             frmD4i.Show_LightOutput(Edw_Light_Output);
                             frmD4i.Show_CRI(Ebt_CRI);
                         }
+                        else
+                        {
+                            bFail = true;
+                        }
                     }
                     else
                     {
@@ -808,6 +827,10 @@ namespace WindowsFormsApplication_AirSet
                             frmD4i.Show_Rated_Starts(Ewd_Rate_Starts);
                             frmD4i.Show_BPS_Sta(Ebt_BPS_Sta);
                         }
+                        else
+                        {
+                            bFail = true;
+                        }
                     }
                     else
                     {
@@ -827,6 +850,10 @@ namespace WindowsFormsApplication_AirSet
                                 strIDStr += ((char)AirSet.g_aryAnswer[i]).ToString();
                             }
                             frmD4i.Show_ID_String(strIDStr);
+                        }
+                        else
+                        {
+                            bFail = true;
                         }
                     }
                     else
@@ -848,6 +875,10 @@ namespace WindowsFormsApplication_AirSet
                             strTmp += strIDStr;
 
                             frmD4i.Show_ID_String(strTmp);
+                        }
+                        else
+                        {
+                            bFail = true;
                         }
                     }
                     else

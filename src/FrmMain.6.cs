@@ -211,6 +211,10 @@ namespace WindowsFormsApplication_AirSet
 
                             label_STATUS.Text = str_Reading + "10%";
                         }
+                        else
+                        {
+                            nfc_v2_read_fail = true;
+                        }
                     }
                     else
                     {
@@ -271,6 +275,10 @@ namespace WindowsFormsApplication_AirSet
 
 
                             label_STATUS.Text = str_Reading + "20%";
+                        }
+                        else
+                        {
+                            nfc_v2_read_fail = true;
                         }
                     }
                     else
@@ -391,6 +399,10 @@ namespace WindowsFormsApplication_AirSet
                             }
                             label_STATUS.Text = str_Reading + "30%";
                           }
+                        else
+                        {
+                            nfc_v2_read_fail = true;
+                        }
                     }
                     else
                     {
@@ -486,6 +498,10 @@ namespace WindowsFormsApplication_AirSet
                             }
                             label_STATUS.Text = str_Reading + "40%";
                         }
+                        else
+                        {
+                            nfc_v2_read_fail = true;
+                        }
                     }
                     else
                     {
@@ -555,6 +571,10 @@ namespace WindowsFormsApplication_AirSet
                             }
                             label_STATUS.Text = str_Reading + "50%";
                         }
+                        else
+                        {
+                            nfc_v2_read_fail = true;
+                        }
                     }
                     else
                     {
@@ -610,6 +630,10 @@ namespace WindowsFormsApplication_AirSet
                                 }
                             }
                             label_STATUS.Text = str_Reading + "60%";
+                        }
+                        else
+                        {
+                            nfc_v2_read_fail = true;
                         }
                     }
                     else
@@ -928,6 +952,10 @@ namespace WindowsFormsApplication_AirSet
                                 frmD4i.Show_CRI(CRI);
                                 label_STATUS.Text = str_Reading + "80%";
                             }
+                            else
+                            {
+                                nfc_v2_read_fail = true;
+                            }
                         }
                         else
                         {
@@ -1026,6 +1054,10 @@ namespace WindowsFormsApplication_AirSet
                                 frmD4i.Show_BPS_Sta(BPS_Sta);
                                 label_STATUS.Text = str_Reading + "85%";
                             }
+                            else
+                            {
+                                nfc_v2_read_fail = true;
+                            }
                         }
                         else
                         {
@@ -1078,6 +1110,10 @@ namespace WindowsFormsApplication_AirSet
                                 }
                                 frmD4i.Show_ID_String(aryTmp);
                                 label_STATUS.Text = str_Reading + "90%";
+                            }
+                            else
+                            {
+                                nfc_v2_read_fail = true;
                             }
                         }
                         else
@@ -1134,6 +1170,10 @@ namespace WindowsFormsApplication_AirSet
                                 aryTmp2 += aryTmp;
                                 frmD4i.Show_ID_String(aryTmp2);
                                 label_STATUS.Text = str_Reading + "95%";
+                            }
+                            else
+                            {
+                                nfc_v2_read_fail = true;
                             }
                         }
                         else
@@ -1195,6 +1235,10 @@ namespace WindowsFormsApplication_AirSet
                                 frmDAL.Set_ExtFadeTimeMult(feedback[9]);
                                 frmDAL.Set_EOF(feedback[28]);
                                 label_STATUS.Text = str_Reading + "100%";
+                            }
+                            else
+                            {
+                                nfc_v2_read_fail = true;
                             }
                         }
                         else

@@ -65,6 +65,25 @@ public class NfcGen2Tests : IDisposable
     }
 
     [Fact]
+    public void ReadOfABlockWithABadChecksumKeepsSearching()
+    {
+        byte[] t = Tag.Driver("LDX050-1050C-A00-D");
+        t[31] ^= 1;                                     // block 0, the model
+        File.WriteAllBytes(tag, t);
+        App.Run(() =>
+        {
+            using (var app = Start())
+            {
+                app.Click("tBtn_Read");
+                Assert.True(app.WaitStatus("Searching LED driver ......"), app.Status);
+                Assert.False(App.Ctl<Control>(app.Get<FormHome>("frmHome"), "Flag_OK").Visible);
+                app.Click("tBtn_Stop");
+                Assert.True(App.Until(() => app.Get<ToolStripButton>("tBtn_Write").Enabled), app.Status);
+            }
+        });
+    }
+
+    [Fact]
     public void WriteProgramsThePagesIntoTheTag()
     {
         App.Run(() =>
