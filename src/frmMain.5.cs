@@ -354,9 +354,7 @@ namespace WindowsFormsApplication_AirSet
                 byte res = ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    // Here a reply fails only when it is missing or its checksum does not come to
-                    // zero; byte 2 is not tested for NAK.
-                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, (uint)len) || 0x15 == temp_byte[2])
                     {
                         usb_set_res = 3; //Set Time dimming fail
                     }
@@ -565,7 +563,7 @@ namespace WindowsFormsApplication_AirSet
                 byte res = ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, (uint)len) || 0x15 == temp_byte[2])
                     {
                         usb_set_res = 3; //Set CLO set point fail
                     }
@@ -649,7 +647,8 @@ namespace WindowsFormsApplication_AirSet
                 }
                 //Stop, Init
                 bStatus_USB_Write_In_Process = 0;
-                // tBtn_nfc and tBtn_wire are re-enabled only in step 24, not on this path.
+                tBtn_nfc.Enabled = true;
+                tBtn_wire.Enabled = true;
                 tBtn_Write.Enabled = true;
                 tBtn_Read.Enabled = true;
                 tBtn_Save.Enabled = true;
