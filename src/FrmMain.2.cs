@@ -526,8 +526,8 @@ namespace WindowsFormsApplication_AirSet
 
                         label_STATUS.Text = "NFC Programmer Gen2";
 
-                        // If the port did not open, the timer is not restarted and polling stops
-                        // until the mode is chosen again.
+                        // If the port did not open, the status says so, the timer is not
+                        // restarted and polling stops until the mode is chosen again.
                         if (serialPort1.IsOpen)
                         {
                             serialPort1.DiscardInBuffer();
@@ -535,6 +535,10 @@ namespace WindowsFormsApplication_AirSet
                             bStatus_Connect_In_Process++;
                             tmr_Connect.Interval = 100;
                             tmr_Connect.Start();
+                        }
+                        else
+                        {
+                            label_STATUS.Text = str_Err3;
                         }
                     }
                     else
@@ -583,11 +587,15 @@ namespace WindowsFormsApplication_AirSet
                         byte[] buf = new byte[64];
                         int size = serialPort1.BytesToRead;
 
+                        // As on the cable, the query is resent every second until a valid reply
+                        // arrives.
+                        bStatus_Connect_In_Process--;
+                        tmr_Connect.Interval = 1000;
+                        tmr_Connect.Start();
+
                         if (size > 0)
                         {
                  
-                            // Gen2 gets a single read 100 ms after the query. Nothing re-arms the
-                            // timer here, so a missing or bad reply is not retried.
                             serialPort1.Read(buf, 0, size);
 
                             if (nfc_v2_check_feedback(buf))
@@ -597,6 +605,7 @@ namespace WindowsFormsApplication_AirSet
 
                                 string ver = major.ToString() + "." + minor.ToString();
                                 label_STATUS.Text = "NFC Programmer Gen2: " + ver;
+                                tmr_Connect.Stop();
                             }
 
                         }
