@@ -1318,6 +1318,7 @@ namespace WindowsFormsApplication_AirSet
                     // An out-of-range current is reported without counting a success.
                     if (Iset_out_of_range)
                     {
+                        write_operation = false;
                         label_STATUS.Text = str_IsetOutRange;
                         set_ok_flag(false);
                     }

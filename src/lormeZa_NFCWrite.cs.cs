@@ -1283,9 +1283,9 @@ namespace WindowsFormsApplication_AirSet
             else if (18 == bStatus_NFC_Write_In_Process)
             {
                 // When Iset_out_of_range is true, the pass ends without updating the count.
-                // write_operation then keeps its value into the next pass.
                 if (Iset_out_of_range)
                 {
+                    write_operation = false;
                     label_STATUS.Text = str_IsetOutRange;
                     set_ok_flag(false);
                 }
