@@ -800,14 +800,14 @@ namespace WindowsFormsApplication_AirSet
                             {
                                 strColor += ((char)AirSet.g_aryAnswer[i]).ToString();
                             }
-                            // Cuts the colour name at the first NUL. A NUL at index 0 or 1, or no
-                            // NUL at all, leaves the name null.
+                            // Cuts the colour name at the first NUL. A NUL at index 0 leaves the
+                            // name null; with no NUL all 24 characters are kept.
                             int nIndex = strColor.IndexOf('\0');
-                            if (nIndex > 1)
+                            if (nIndex > 0)
                             {
                                 strColor = strColor.Remove(nIndex, strColor.Length - nIndex);
                             }
-                            else
+                            else if (nIndex == 0)
                             {
                                 strColor = null;
                             }
@@ -837,6 +837,9 @@ namespace WindowsFormsApplication_AirSet
                         bFail = true;
                     }
 
+                    // Cleared first, so a pass whose block 112 fails does not append block 120 to
+                    // the last pass's string.
+                    frmD4i.Show_ID_String(null);
                     if (AirSet.ReadBlock(112))
                     {
                         if (CrcCheck.GetChecksum(AirSet.g_aryAnswer, 0, 32) == 0)

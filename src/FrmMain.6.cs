@@ -1026,14 +1026,14 @@ namespace WindowsFormsApplication_AirSet
                                 }
 
                                 // The colour field covers bytes 3–26, 24 characters, and is cut at
-                                // the first NUL. Having no NUL (IndexOf gives -1), or a NUL at
-                                // index 0 or 1, makes the colour null.
+                                // the first NUL. With no NUL (IndexOf gives -1) all 24 are kept; a
+                                // NUL at index 0 makes the colour null.
                                 int iCharLength = Color.IndexOf('\0');
-                                if (iCharLength > 1)
+                                if (iCharLength > 0)
                                 {
                                     Color = Color.Remove(iCharLength, Color.Length - iCharLength);
                                 }
-                                else
+                                else if (iCharLength == 0)
                                 {
                                     Color = null;
                                 }
@@ -1090,6 +1090,8 @@ namespace WindowsFormsApplication_AirSet
             {
                 if (tBtn_D4i.Visible == true)
                 {
+                    // Cleared first, so step 13 never appends to the last cycle's string.
+                    frmD4i.Show_ID_String(null);
                     if (iBufferSize > 0)
                     {
                         serialPort1.Read(feedback, 0, iBufferSize);
