@@ -107,13 +107,14 @@ namespace WindowsFormsApplication_AirSet
         {
             try
             {
-                // If this init fails the method returns at once. No sub-form is created and the
-                // HID opener thread never starts, so the form fields for the sub-forms stay null.
+                // If this init fails the program closes, as str_Err1 says: no sub-form is created
+                // and the HID opener thread never starts.
                 AirSet.Init();
             }
             catch
             {
                 label_STATUS.Text = str_Err1;
+                Close();
                 return;
             }
 
@@ -525,8 +526,8 @@ namespace WindowsFormsApplication_AirSet
                         {
                             bInform_NFC_Write_Stop = true;
 
-                            tmr_nfc_v2_read.Interval = 50;
-                            tmr_nfc_Read.Interval = 50;
+                            tmr_nfc_v2_write.Interval = 50;
+                            tmr_nfc_Write.Interval = 50;
                         }
                         else
                         {
