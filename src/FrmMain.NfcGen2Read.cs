@@ -79,11 +79,9 @@ namespace WindowsFormsApplication_AirSet
                 // The fail flag is cleared once per cycle here. Any later step that gets no valid
                 // reply sets it, and step 15 reports the result.
                 nfc_v2_read_fail = false;
-                byte ub_ad = 0x00;
-                byte ub_db = 0x08;
                 // Each block read asks for 8 units starting at the given address. The next tick
                 // expects 32 data bytes after the header.
-                nfc_v2_read_blocks(ub_ad, ub_db);
+                nfc_v2_read_blocks(0x00, 0x08);
 
                 bStatus_NFC_Read_In_Process++;
                 tmr_nfc_v2_read.Interval = 200;
@@ -227,9 +225,7 @@ namespace WindowsFormsApplication_AirSet
                     nfc_v2_read_fail = true;
                     label_STATUS.Text = str_Search;
                 }
-                byte ub_ad = 0x10;//16
-                byte ub_db = 0x08;
-                nfc_v2_read_blocks(ub_ad, ub_db);
+                nfc_v2_read_blocks(0x10, 0x08);//16
 
                 bStatus_NFC_Read_In_Process++;
                 tmr_nfc_v2_read.Interval = 200;
@@ -293,9 +289,7 @@ namespace WindowsFormsApplication_AirSet
                     label_STATUS.Text = str_Search;
                 }
 
-                byte ub_ad = 0x20;//32
-                byte ub_db = 0x08;
-                nfc_v2_read_blocks(ub_ad, ub_db);
+                nfc_v2_read_blocks(0x20, 0x08);//32
 
                 bStatus_NFC_Read_In_Process++;
                 tmr_nfc_v2_read.Interval = 200;
@@ -415,9 +409,7 @@ namespace WindowsFormsApplication_AirSet
                     nfc_v2_read_fail = true;
                     label_STATUS.Text = str_Search;
                 }
-                byte ub_ad = 0x28;//40
-                byte ub_db = 0x08;
-                nfc_v2_read_blocks(ub_ad, ub_db);
+                nfc_v2_read_blocks(0x28, 0x08);//40
 
                 bStatus_NFC_Read_In_Process++;
                 tmr_nfc_v2_read.Interval = 200;
@@ -514,9 +506,7 @@ namespace WindowsFormsApplication_AirSet
                     nfc_v2_read_fail = true;
                     label_STATUS.Text = str_Search;
                 }
-                byte ub_ad = 0x30;//48
-                byte ub_db = 0x08;
-                nfc_v2_read_blocks(ub_ad, ub_db);
+                nfc_v2_read_blocks(0x30, 0x08);//48
 
                 bStatus_NFC_Read_In_Process++;
                 tmr_nfc_v2_read.Interval = 200;
@@ -587,9 +577,7 @@ namespace WindowsFormsApplication_AirSet
                     nfc_v2_read_fail = true;
                     label_STATUS.Text = str_Search;
                 }
-                byte ub_ad = 0x38;//56
-                byte ub_db = 0x08;
-                nfc_v2_read_blocks(ub_ad, ub_db);
+                nfc_v2_read_blocks(0x38, 0x08);//56
 
                 bStatus_NFC_Read_In_Process++;
                 tmr_nfc_v2_read.Interval = 200;
@@ -683,9 +671,7 @@ namespace WindowsFormsApplication_AirSet
                     frmCLO.SetConfig(CLO_DimLev, CLO_DimTim);
                 }
 
-                byte ub_ad = 0x60;//96
-                byte ub_db = 0x08;
-                nfc_v2_read_blocks(ub_ad, ub_db);
+                nfc_v2_read_blocks(0x60, 0x08);//96
 
                 bStatus_NFC_Read_In_Process++;
                 tmr_nfc_v2_read.Interval = 200;
@@ -846,9 +832,7 @@ namespace WindowsFormsApplication_AirSet
                 // each, so the cycle keeps the same step numbers.
                 if (tBtn_D4i.Visible == true)
                 {
-                    byte ub_ad = 0x58;//88
-                    byte ub_db = 0x08;
-                    nfc_v2_read_blocks(ub_ad, ub_db);
+                    nfc_v2_read_blocks(0x58, 0x08);//88
 
                     tmr_nfc_v2_read.Interval = 200;
                 }
@@ -968,9 +952,7 @@ namespace WindowsFormsApplication_AirSet
                         nfc_v2_read_fail = true;
                         label_STATUS.Text = str_Search;
                     }
-                    byte ub_ad = 0x68;//104
-                    byte ub_db = 0x08;
-                    nfc_v2_read_blocks(ub_ad, ub_db);
+                    nfc_v2_read_blocks(0x68, 0x08);//104
 
                     tmr_nfc_v2_read.Interval = 200;
 
@@ -1070,9 +1052,7 @@ namespace WindowsFormsApplication_AirSet
                         nfc_v2_read_fail = true;
                         label_STATUS.Text = str_Search;
                     }
-                    byte ub_ad = 0x70;//112
-                    byte ub_db = 0x08;
-                    nfc_v2_read_blocks(ub_ad, ub_db);
+                    nfc_v2_read_blocks(0x70, 0x08);//112
 
                     tmr_nfc_v2_read.Interval = 200;
 
@@ -1129,9 +1109,7 @@ namespace WindowsFormsApplication_AirSet
                         nfc_v2_read_fail = true;
                         label_STATUS.Text = str_Search;
                     }
-                    byte ub_ad = 0x78;//120
-                    byte ub_db = 0x08;
-                    nfc_v2_read_blocks(ub_ad, ub_db);
+                    nfc_v2_read_blocks(0x78, 0x08);//120
 
                     bStatus_NFC_Read_In_Process++;
                     tmr_nfc_v2_read.Interval = 200;
@@ -1191,9 +1169,7 @@ namespace WindowsFormsApplication_AirSet
                     }
                     // This request is made only on the D4i path. Since the DAL and D4i buttons are
                     // set together, step 14 reads its reply under the DAL check.
-                    byte ub_ad = 0x48;//72
-                    byte ub_db = 0x08;
-                    nfc_v2_read_blocks(ub_ad, ub_db);
+                    nfc_v2_read_blocks(0x48, 0x08);//72
 
                     bStatus_NFC_Read_In_Process++;
                     tmr_nfc_v2_read.Interval = 200;
