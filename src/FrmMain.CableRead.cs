@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace WindowsFormsApplication_AirSet
 {
-	public partial class FrmMain : System.Windows.Forms.Form
+	public partial class FrmMain : Form
 	{
         /// <summary>
         /// Runs one step of the read-and-verify sequence per tick. Odd steps send a request and
@@ -12,7 +12,7 @@ namespace WindowsFormsApplication_AirSet
         /// by one so that their paired send step can loop over indexed entries. Step 22 reports the
         /// result.
         /// </summary>
-        private void timer_usb_Read_Tick(object sender, System.EventArgs e)
+        private void timer_usb_Read_Tick(object sender, EventArgs e)
         {
             // Both timers are stopped first and the read timer is restarted only at the end of a
             // step, so a slow step cannot be entered again before it finishes.
@@ -37,7 +37,7 @@ namespace WindowsFormsApplication_AirSet
                 {
                     label_STATUS.Text = str_Reading;
                     bStatus_USB_Read_In_Process++;
-                    tmr_usb_Read.Interval = 100;
+                    tmr_usb_Read.Interval = usb_set_read_dly_ms;
                     tmr_usb_Read.Start();
                 }
                 else
@@ -97,7 +97,7 @@ namespace WindowsFormsApplication_AirSet
                 bytData[7] = CrcCheck.GetChecksum(bytData, 1, 7);
                 SendMessage(bytData, 8);
                 bStatus_USB_Read_In_Process++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 4)
@@ -112,8 +112,8 @@ namespace WindowsFormsApplication_AirSet
                     {
                         if (bytDataRead[2] != 0x15)
                         {
-                            // The id stays null if every model byte is 0xFF.
-                            string id = null;
+                            // The model stays null if every model byte is 0xFF.
+                            string strdrivermodel = null;
                             // A reply shorter than 29 bytes holds 20 model characters in bytes 7
                             // to 26. A longer one holds 23 characters in bytes 7 to 29. 0xFF
                             // padding bytes are skipped.
@@ -123,7 +123,7 @@ namespace WindowsFormsApplication_AirSet
                                 {
                                     if (bytDataRead[i + 7] != 0xFF)
                                     {
-                                        id += ((char)bytDataRead[i + 7]).ToString();
+                                        strdrivermodel += ((char)bytDataRead[i + 7]).ToString();
                                     }
                                 }
                             }
@@ -133,11 +133,11 @@ namespace WindowsFormsApplication_AirSet
                                 {
                                     if (bytDataRead[i + 7] != 0xFF)
                                     {
-                                        id += ((char)bytDataRead[i + 7]).ToString();
+                                        strdrivermodel += ((char)bytDataRead[i + 7]).ToString();
                                     }
                                 }
                             }
-                            frmHome.SetDrvModel(id);
+                            frmHome.SetDrvModel(strdrivermodel);
                         }
                         else
                         {
@@ -163,7 +163,7 @@ namespace WindowsFormsApplication_AirSet
                 bytData[7] = CrcCheck.GetChecksum(bytData, 1, 7);
                 SendMessage(bytData, 8);
                 bStatus_USB_Read_In_Process++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 6)
@@ -181,10 +181,10 @@ namespace WindowsFormsApplication_AirSet
                             // 16-bit values arrive low byte first. For example, byte 7 = 0xF4 and
                             // byte 8 = 0x01 give 500. Bytes 7 and 8 hold the low end of the range
                             // and bytes 9 and 10 the high end.
-                            ushort Rlo = (ushort)bytDataRead[8];
+                            ushort Rlo = bytDataRead[8];
                             Rlo = (ushort)(Rlo << 8);
                             Rlo = (ushort)(Rlo + bytDataRead[7]);
-                            ushort Rhi = (ushort)bytDataRead[10];
+                            ushort Rhi = bytDataRead[10];
                             Rhi = (ushort)(Rhi << 8);
                             Rhi = (ushort)(Rhi + bytDataRead[9]);
                             frmHome.SetIoutRang(Rhi, Rlo);
@@ -213,7 +213,7 @@ namespace WindowsFormsApplication_AirSet
                 bytData[7] = CrcCheck.GetChecksum(bytData, 1, 7);
                 SendMessage(bytData, 8);
                 bStatus_USB_Read_In_Process++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 8)
@@ -228,7 +228,7 @@ namespace WindowsFormsApplication_AirSet
                     {
                         if (bytDataRead[2] != 0x15)
                         {
-                            ushort IoutSet = (ushort)bytDataRead[8];
+                            ushort IoutSet = bytDataRead[8];
                             IoutSet = (ushort)(IoutSet << 8);
                             IoutSet = (ushort)(IoutSet + bytDataRead[7]);
                             frmHome.SetIoutRead(IoutSet);
@@ -272,7 +272,7 @@ namespace WindowsFormsApplication_AirSet
                 bytData[7] = CrcCheck.GetChecksum(bytData, 1, 7);
                 SendMessage(bytData, 8);
                 bStatus_USB_Read_In_Process++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 10)
@@ -332,7 +332,7 @@ namespace WindowsFormsApplication_AirSet
                 bytData[7] = CrcCheck.GetChecksum(bytData, 1, 7);
                 SendMessage(bytData, 8);
                 bStatus_USB_Read_In_Process++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 12)
@@ -347,7 +347,7 @@ namespace WindowsFormsApplication_AirSet
                     {
                         if (bytDataRead[2] != 0x15)
                         {
-                            ushort Loff = (ushort)bytDataRead[8];
+                            ushort Loff = bytDataRead[8];
                             Loff = (ushort)(Loff << 8);
                             Loff = (ushort)(Loff + bytDataRead[7]);
                             ushort Hoff = (ushort)((ushort)(bytDataRead[10] << 8) + bytDataRead[9]);
@@ -401,7 +401,7 @@ namespace WindowsFormsApplication_AirSet
                 bytData[7] = CrcCheck.GetChecksum(bytData, 1, 7);
                 SendMessage(bytData, 8);
                 bStatus_USB_Read_In_Process++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 14)
@@ -559,7 +559,7 @@ namespace WindowsFormsApplication_AirSet
                 // TmrLoop is incremented in every branch, including the finishing one, before the
                 // next tick.
                 TmrLoop++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 17)
@@ -624,7 +624,7 @@ namespace WindowsFormsApplication_AirSet
                 bytData[8] = CrcCheck.GetChecksum(bytData, 1, 8);
                 SendMessage(bytData, 9);
                 bStatus_USB_Read_In_Process++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 19)
@@ -637,18 +637,18 @@ namespace WindowsFormsApplication_AirSet
                 {
                     if (CrcCheck.GetChecksum(bytDataRead, 1, Length) == 0)
                     {
-                        // ClOut stays 0 on a refused reply, so CLO then shows as disabled.
-                        byte ClOut = 0x00;
+                        // CLO_Ena stays 0 on a refused reply, so CLO then shows as disabled.
+                        byte CLO_Ena = 0x00;
                         if (bytDataRead[2] != 0x15)
                         {
-                            ClOut = bytDataRead[8];
+                            CLO_Ena = bytDataRead[8];
                             // Total hours arrive low byte first in bytes 9 and 10.
                             ushort HOUR = bytDataRead[10];
                             HOUR = (ushort)(HOUR << 8);
                             HOUR = (ushort)(HOUR + bytDataRead[9]);
                             frmCLO.SetTotalHours(HOUR.ToString() + " " + str_Hours);
                         }
-                        if (ClOut == 0xE0)
+                        if (CLO_Ena == 0xE0)
                         {
                             frmHome.SetCLOEna(true);
                         }
@@ -721,7 +721,7 @@ namespace WindowsFormsApplication_AirSet
                     bStatus_USB_Read_In_Process += 2;
                 }
                 TmrLoop++;
-                tmr_usb_Read.Interval = 100;
+                tmr_usb_Read.Interval = usb_set_read_dly_ms;
                 tmr_usb_Read.Start();
             }
             else if (bStatus_USB_Read_In_Process == 21)

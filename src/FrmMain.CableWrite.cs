@@ -1,11 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.IO.Ports;
-using Telerik.WinControls.UI;
-using CheckSum;
-using System.Threading;
-using System.Windows.Forms.DataVisualization.Charting;
 namespace WindowsFormsApplication_AirSet
 {
     public partial class FrmMain : Form
@@ -41,7 +36,7 @@ namespace WindowsFormsApplication_AirSet
                 {
                     label_STATUS.Text = str_Writing;
                     bStatus_USB_Write_In_Process++;
-                    tmr_usb_Write.Interval = 100;
+                    tmr_usb_Write.Interval = usb_set_read_dly_ms;
                     tmr_usb_Write.Start();
                 }
                 else
@@ -56,22 +51,22 @@ namespace WindowsFormsApplication_AirSet
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
                     // A reply counts as intact when the checksum over all its bytes, its own
                     // checksum byte included, comes to zero. Byte 2 equal to 0x15 is the NAK code.
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         if (0x15 != temp_byte[2])
                         {
                             // iout_lo is built from bytes 7 and 8 and iout_hi from bytes 9 and 10,
                             // low byte first. For example bytes 0x2C, 0x01 give 300.
-                            UInt16 iout_lo = (UInt16)temp_byte[8];
+                            UInt16 iout_lo = temp_byte[8];
                             iout_lo <<= 8;
                             iout_lo += temp_byte[7];
 
-                            UInt16 iout_hi = (UInt16)temp_byte[10];
+                            UInt16 iout_hi = temp_byte[10];
                             iout_hi <<= 8;
                             iout_hi += temp_byte[9];
 
@@ -103,17 +98,17 @@ namespace WindowsFormsApplication_AirSet
                 temp_byte[9] = CrcCheck.GetChecksum(temp_byte, 1, 9);
                 SendMessage(temp_byte, 10);
                 bStatus_USB_Write_In_Process++;
-                tmr_usb_Write.Interval = 100;
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
             }
             else if (bStatus_USB_Write_In_Process == 4) //process 4, Check Write mode reply
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         if (0x15 == temp_byte[2])
                         {
@@ -146,17 +141,17 @@ namespace WindowsFormsApplication_AirSet
                 temp_byte[9] = CrcCheck.GetChecksum(temp_byte, 1, 9);
                 SendMessage(temp_byte, 10);
                 bStatus_USB_Write_In_Process++;
-                tmr_usb_Write.Interval = 100;
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
             }
             else if (bStatus_USB_Write_In_Process == 6) //process 6, Returen
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         if (0x15 == temp_byte[2]) //return with NAK code, 
                         {
@@ -186,28 +181,28 @@ namespace WindowsFormsApplication_AirSet
                     frmHome.SetDimOff_L(0);
                     frmHome.SetDimOff_H(0.2);
                 }
-                Double Iout_Off = frmHome.GetDimOff_L();
+                Double dimoff_L = frmHome.GetDimOff_L();
                 // Levels are sent in whole hundredths: 0.35 becomes 35, bytes 0x23, 0x00. Byte 7
                 // selects the level, 1 for low and 2 for high.
-                Iout_Off = Math.Round(Iout_Off * 100);
+                dimoff_L = Math.Round(dimoff_L * 100);
                 byte[] temp_byte = new byte[11] { 0x55, 9, 0x50, 0xff, 0xff, 0xff, 0xe5, 0xff, 0xff, 0xff, 0xff };
                 temp_byte[7] = 1;
-                temp_byte[8] = (byte)(((UInt32)Iout_Off) & 0x00ff);
-                temp_byte[9] = (byte)((((UInt32)Iout_Off) >> 8) & 0x00ff);
+                temp_byte[8] = (byte)(((UInt32)dimoff_L) & 0x00ff);
+                temp_byte[9] = (byte)((((UInt32)dimoff_L) >> 8) & 0x00ff);
                 temp_byte[10] = CrcCheck.GetChecksum(temp_byte, 1, 10);
                 SendMessage(temp_byte, 11);
                 bStatus_USB_Write_In_Process++;
-                tmr_usb_Write.Interval = 100;
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
             }
             else if (bStatus_USB_Write_In_Process == 8) //process 8, check
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         if (0x15 == temp_byte[2])
                         {
@@ -231,36 +226,36 @@ namespace WindowsFormsApplication_AirSet
             }
             else if (bStatus_USB_Write_In_Process == 9) //process 9, Send I dim off high
             {
-                Double Iout_Off = frmHome.GetDimOff_L();
-                Double Iout_Off_H = frmHome.GetDimOff_H();
-                Iout_Off = Math.Round(Iout_Off * 100);
-                Iout_Off_H = Math.Round(Iout_Off_H * 100);
+                Double dimoff_L = frmHome.GetDimOff_L();
+                Double dimoff_H = frmHome.GetDimOff_H();
+                dimoff_L = Math.Round(dimoff_L * 100);
+                dimoff_H = Math.Round(dimoff_H * 100);
                 // The high dim-off level is kept at least 20 hundredths above the low one, and the
                 // form is updated to match. Low 0.50 with high 0.60 gives 50 and 60, so high is
                 // raised to 70 and the form shows 0.70.
-                if ((Iout_Off + 20) > Iout_Off_H)
+                if ((dimoff_L + 20) > dimoff_H)
                 {
-                    Iout_Off_H = Iout_Off + 20;
-                    frmHome.SetDimOff_H((Iout_Off_H / 100));
+                    dimoff_H = dimoff_L + 20;
+                    frmHome.SetDimOff_H((dimoff_H / 100));
                 }
-                byte[] temp_byte = new byte[11] { 0x55, 9, 0x50, 0xff, 0xff, 0xff, 0xe5, 0xff, 0xff, 0xff, 0xff }; ;
+                byte[] temp_byte = new byte[11] { 0x55, 9, 0x50, 0xff, 0xff, 0xff, 0xe5, 0xff, 0xff, 0xff, 0xff };
                 temp_byte[7] = 2;
-                temp_byte[8] = (byte)(((UInt32)Iout_Off_H) & 0x00ff);
-                temp_byte[9] = (byte)((((UInt32)Iout_Off_H) >> 8) & 0x00ff);
+                temp_byte[8] = (byte)(((UInt32)dimoff_H) & 0x00ff);
+                temp_byte[9] = (byte)((((UInt32)dimoff_H) >> 8) & 0x00ff);
                 temp_byte[10] = CrcCheck.GetChecksum(temp_byte, 1, 10);
                 SendMessage(temp_byte, 11);
                 bStatus_USB_Write_In_Process++;
-                tmr_usb_Write.Interval = 100;
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
             }
             else if (bStatus_USB_Write_In_Process == 10) //process 10, check, checked else fail
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         if (0x15 == temp_byte[2])
                         {
@@ -343,7 +338,7 @@ namespace WindowsFormsApplication_AirSet
                     bStatus_USB_Write_In_Process += 2;
                 }
                 TmrLoop++;
-                tmr_usb_Write.Interval = 100; //100ms
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
                 return;
             }
@@ -351,10 +346,10 @@ namespace WindowsFormsApplication_AirSet
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, (uint)len) || 0x15 == temp_byte[2])
+                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, len) || 0x15 == temp_byte[2])
                     {
                         usb_set_res = 3; //Set Time dimming fail
                     }
@@ -387,17 +382,17 @@ namespace WindowsFormsApplication_AirSet
                 temp_byte[8] = CrcCheck.GetChecksum(temp_byte, 1, 8);
                 SendMessage(temp_byte, 9);
                 bStatus_USB_Write_In_Process++;
-                tmr_usb_Write.Interval = 100;
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
             }
             else if (bStatus_USB_Write_In_Process == 15) //process 15
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         if (0x15 == temp_byte[2])
                         {
@@ -421,35 +416,35 @@ namespace WindowsFormsApplication_AirSet
             }
             else if (bStatus_USB_Write_In_Process == 16) //process 16, NTC config
             {
-                UInt16 THI = 1600;
-                UInt16 TRC = 1600;
-                Byte NTCC = 100;
+                UInt16 tHigh = 1600;
+                UInt16 tLow = 1600;
+                Byte dim = 100;
                 // With lamp OTP disabled, the defaults 1600, 1600 and 100 are written back to
                 // frmOTP and then sent.
                 if (frmHome.GetLampOTPEna())
                 {
-                    frmOTP.GetConfig(ref THI, ref TRC, ref NTCC);
+                    frmOTP.GetConfig(ref tHigh, ref tLow, ref dim);
                     // Scaling by ten is done in 16 bits, so a value above 6553 wraps. The defaults
                     // of 1600 go out as 16000, bytes 0x80 then 0x3E.
-                    THI *= 10;
-                    TRC *= 10;
+                    tHigh *= 10;
+                    tLow *= 10;
                 }
                 else
                 {
-                    frmOTP.Reset_Config(THI, TRC, NTCC);
-                    THI *= 10;
-                    TRC *= 10;
+                    frmOTP.Reset_Config(tHigh, tLow, dim);
+                    tHigh *= 10;
+                    tLow *= 10;
                 }
                 byte[] temp_byte = new byte[13] { 0x55, 11, 0x50, 0xFF, 0xFF, 0xFF, 0xf4, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff };
-                temp_byte[7] = (byte)(THI);
-                temp_byte[8] = (byte)(THI >> 8);
-                temp_byte[9] = (byte)(TRC);
-                temp_byte[10] = (byte)(TRC >> 8);
-                temp_byte[11] = NTCC;
+                temp_byte[7] = (byte)(tHigh);
+                temp_byte[8] = (byte)(tHigh >> 8);
+                temp_byte[9] = (byte)(tLow);
+                temp_byte[10] = (byte)(tLow >> 8);
+                temp_byte[11] = dim;
                 temp_byte[12] = CrcCheck.GetChecksum(temp_byte, 1, 12);
                 SendMessage(temp_byte, 13);
                 bStatus_USB_Write_In_Process++;
-                tmr_usb_Write.Interval = 100; //100ms
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
                 return;
             }
@@ -457,10 +452,10 @@ namespace WindowsFormsApplication_AirSet
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         String str = str_NTC_set_ok;
                         // A NAK here only changes the text on the OTP form and leaves usb_set_res
@@ -541,7 +536,7 @@ namespace WindowsFormsApplication_AirSet
                     byte[] temp_byte = new byte[12] { 0x55, 10, 0x50, 0xFF, 0xFF, 0xFF, 0xf6, 0xff, 0xff, 0xff, 0xff, 0xff };
                     temp_byte[7] = TmrLoop;
                     temp_byte[8] = (byte)CLO_DimTim[TmrLoop - 1];
-                    temp_byte[9] = (byte)((UInt16)CLO_DimTim[TmrLoop - 1] >> 8);
+                    temp_byte[9] = (byte)(CLO_DimTim[TmrLoop - 1] >> 8);
                     temp_byte[10] = (byte)((UInt16)CLO_DimLev[TmrLoop - 1]);
                     temp_byte[11] = CrcCheck.GetChecksum(temp_byte, 1, 11);
                     SendMessage(temp_byte, 12);
@@ -552,7 +547,7 @@ namespace WindowsFormsApplication_AirSet
                     bStatus_USB_Write_In_Process += 2;
                 }
                 TmrLoop++;
-                tmr_usb_Write.Interval = 100; //100ms
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
                 return;
             }
@@ -560,10 +555,10 @@ namespace WindowsFormsApplication_AirSet
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, (uint)len) || 0x15 == temp_byte[2])
+                    if (0 != CrcCheck.GetChecksum(temp_byte, 1, len) || 0x15 == temp_byte[2])
                     {
                         usb_set_res = 3; //Set CLO set point fail
                     }
@@ -589,17 +584,17 @@ namespace WindowsFormsApplication_AirSet
                 temp_byte[9] = CrcCheck.GetChecksum(temp_byte, 1, 9);
                 SendMessage(temp_byte, 10);
                 bStatus_USB_Write_In_Process++;
-                tmr_usb_Write.Interval = 100;
+                tmr_usb_Write.Interval = usb_set_read_dly_ms;
                 tmr_usb_Write.Start();
             }
             else if (bStatus_USB_Write_In_Process == 22) //process 22, Return
             {
                 byte[] temp_byte = new byte[32];
                 UInt32 len = 0;
-                byte res = ReceiveMessage(temp_byte, ref len);
+                ReceiveMessage(temp_byte, ref len);
                 if (0 < len)
                 {
-                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, (uint)len))
+                    if (0 == CrcCheck.GetChecksum(temp_byte, 1, len))
                     {
                         if (0x15 == temp_byte[2])
                         {
