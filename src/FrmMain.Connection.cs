@@ -1,8 +1,6 @@
 using System;
-using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Telerik.WinControls;
 
 namespace WindowsFormsApplication_AirSet
 {
@@ -26,8 +24,8 @@ namespace WindowsFormsApplication_AirSet
 
             FormHelp2 frmHelp2 = new FormHelp2();
             frmHelp2.StartPosition = FormStartPosition.CenterScreen;
-            DialogResult = frmHelp2.ShowDialog();
-            if (DialogResult == DialogResult.Yes)
+            DialogResult choice = frmHelp2.ShowDialog();
+            if (choice == DialogResult.Yes)
             {
                 tBtn_nfc.Text = "NFC Gen2";
 
@@ -39,10 +37,9 @@ namespace WindowsFormsApplication_AirSet
                 airset_v2_selected = true;
 
 
-                string str_comm = frm_setcom.GetCOMM();
-                nfc_v2_InitComm(str_comm);
+                nfc_v2_InitComm(frm_setcom.GetCOMM());
             }
-            else if (DialogResult == DialogResult.OK)
+            else if (choice == DialogResult.OK)
             {
                 tBtn_nfc.Text = "NFC Gen1";
                 airset_mode_selected = true;
@@ -173,15 +170,11 @@ namespace WindowsFormsApplication_AirSet
 
         ushort set_OTP_res_val(ushort res)
         {
-            int old;
-            ushort newval;
-
-            old = 10 + res;
+            int old = 10 + res;
             // Maps res to a 0..1023 scale as old/(old + 2000) times 1024, truncated. res = 0 gives
             // 1024*10/2010 = 5, res = 1990 gives 512, and even res = 65535 gives only 993, so the
             // result never reaches 1024.
-            newval = (ushort)(1024.0 * old / (old + 2000));
-            return newval;
+            return (ushort)(1024.0 * old / (old + 2000));
         }
 
         void set_ok_flag(bool b)
@@ -227,8 +220,6 @@ namespace WindowsFormsApplication_AirSet
         private void nfc_v2_InitComm(string comm)
         {
     
-            string str = "115200";
-            string str2 = comm;
 
   
                 try
@@ -236,8 +227,8 @@ namespace WindowsFormsApplication_AirSet
                     // PortName can only be set on a closed port. Closing a port that is already
                     // closed is harmless.
                     this.serialPort1.Close();
-                    this.serialPort1.PortName = str2;
-                    this.serialPort1.BaudRate = Convert.ToInt32(str, 10);
+                    this.serialPort1.PortName = comm;
+                    this.serialPort1.BaudRate = 115200;
                     this.serialPort1.Parity = Parity.None;
                     this.serialPort1.StopBits = StopBits.One;
                     this.serialPort1.DataBits = 8;
@@ -251,11 +242,11 @@ namespace WindowsFormsApplication_AirSet
                     this.serialPort1.Open();
   
                 }
-                catch (UnauthorizedAccessException ex)
+                catch (UnauthorizedAccessException)
                 {
                   
                 }
-                catch (Exception ex2)
+                catch (Exception)
                 {
              
                 }
@@ -263,12 +254,11 @@ namespace WindowsFormsApplication_AirSet
 
             // Open failures are swallowed here. Callers learn the outcome only through
             // serialPort1.IsOpen.
-            bool IsOpen = this.serialPort1.IsOpen;
         }
 
         private void nfc_v2_read_blocks(byte block_num, byte block_cnt)
         {
-            byte[] send_buf = new byte[] { (byte)':', (byte)'2', (byte)2, (byte)2, (byte)block_num, (byte)block_cnt, (byte)0xff };
+            byte[] send_buf = new byte[] { (byte)':', (byte)'2', 2, 2, block_num, block_cnt, 0xff };
 
             // The checksum is the sum of bytes 1..5, wrapping at 256; the leading ':' is excluded.
             send_buf[6] = send_buf[1];
@@ -293,7 +283,7 @@ namespace WindowsFormsApplication_AirSet
 
             send_buf[0] = (byte)':';
             send_buf[1] = (byte)'2';
-            send_buf[2] = (byte)3;
+            send_buf[2] = 3;
             // The length counts block_num and block_cnt as well as the data bytes.
             send_buf[3] = (byte)(block_len + 2);
             send_buf[4] = block_num;
@@ -350,7 +340,7 @@ namespace WindowsFormsApplication_AirSet
             return true;
         }
 
-        private void nfc_v2_offline_write_singal_block(byte block_num, byte[] buf)
+        private void nfc_v2_offline_write_single_block(byte block_num, byte[] buf)
         {
             byte[] send_buf = new byte[64];
 
@@ -359,8 +349,8 @@ namespace WindowsFormsApplication_AirSet
             // Offline single-block write: the length of 5 covers block_num plus 4 data bytes, so
             // buf must hold at least 4 bytes.
             send_buf[1] = (byte)'3';
-            send_buf[2] = (byte)2;
-            send_buf[3] = (byte)5;
+            send_buf[2] = 2;
+            send_buf[3] = 5;
             send_buf[4] = block_num;
 
             send_buf[5] = buf[0];
@@ -387,9 +377,9 @@ namespace WindowsFormsApplication_AirSet
 
             send_buf[0] = (byte)':';
             send_buf[1] = (byte)'3';
-            send_buf[2] = (byte)0;
-            send_buf[3] = (byte)1;
-            send_buf[4] = (byte)1;
+            send_buf[2] = 0;
+            send_buf[3] = 1;
+            send_buf[4] = 1;
       
             byte crc = 0;
 
@@ -410,9 +400,9 @@ namespace WindowsFormsApplication_AirSet
 
             send_buf[0] = (byte)':';
             send_buf[1] = (byte)'3';
-            send_buf[2] = (byte)4;
-            send_buf[3] = (byte)1;
-            send_buf[4] = (byte)1;
+            send_buf[2] = 4;
+            send_buf[3] = 1;
+            send_buf[4] = 1;
 
             byte crc = 0;
 
@@ -433,9 +423,9 @@ namespace WindowsFormsApplication_AirSet
 
             send_buf[0] = (byte)':';
             send_buf[1] = (byte)'1';
-            send_buf[2] = (byte)1;
-            send_buf[3] = (byte)1;
-            send_buf[4] = (byte)1;
+            send_buf[2] = 1;
+            send_buf[3] = 1;
+            send_buf[4] = 1;
   
             byte crc = 0;
 
@@ -449,7 +439,7 @@ namespace WindowsFormsApplication_AirSet
 
         }
 
-        private void nfc_v2_offline_write_name(string profile_name)
+        private void nfc_v2_offline_write_name(string name)
         {
             byte[] send_buf = new byte[64];
             byte[] buf;
@@ -459,7 +449,7 @@ namespace WindowsFormsApplication_AirSet
             // Encoding.Default is the machine's ANSI code page, so the bytes depend on the system
             // locale. Cutting at 32 bytes can split a multi-byte character. Shorter names are
             // zero-padded to 32 bytes.
-            buf = System.Text.Encoding.Default.GetBytes(profile_name);
+            buf = System.Text.Encoding.Default.GetBytes(name);
 
             name_length = buf.Length;
             if (name_length > 32) name_length = 32;
@@ -473,8 +463,8 @@ namespace WindowsFormsApplication_AirSet
 
             send_buf[0] = (byte)':';
             send_buf[1] = (byte)'3';
-            send_buf[2] = (byte)3;
-            send_buf[3] = (byte)32;
+            send_buf[2] = 3;
+            send_buf[3] = 32;
 
 
             for (byte i = 0; i < 32; i++)
@@ -517,7 +507,7 @@ namespace WindowsFormsApplication_AirSet
                 {
                     if (airset_v2_selected == true)
                     {
-                        byte[] buf = new byte[] { (byte)':', (byte)'1', (byte)0, (byte)1, (byte)2, (byte)0xff};
+                        byte[] buf = new byte[] { (byte)':', (byte)'1', 0, 1, 2, 0xff};
 
                         buf[5] = buf[1];
                         buf[5] += buf[2];
@@ -543,9 +533,7 @@ namespace WindowsFormsApplication_AirSet
                     }
                     else
                     {
-                        int ret;
-
-                        ret = AirSet.USBHandlecheck();
+                        int ret = AirSet.USBHandlecheck();
 
                         // The state stays at 1, so USBconnect is retried every 200 ms until
                         // USBHandlecheck returns 0 or less. Then the status shows str_Wait and
@@ -574,7 +562,7 @@ namespace WindowsFormsApplication_AirSet
                     label_STATUS.Text = str_Connect_cbl;
 
                     bStatus_Connect_In_Process++;
-                    tmr_Connect.Interval = 100;
+                    tmr_Connect.Interval = usb_set_read_dly_ms;
                     tmr_Connect.Start();
                 }
             }
@@ -628,8 +616,7 @@ namespace WindowsFormsApplication_AirSet
 
                     if (size > 0)
                     {
-                        byte crc;
-                        crc = CrcCheck.GetChecksum(buf, 1, size);
+                        byte crc = CrcCheck.GetChecksum(buf, 1, size);
                         // The reply is accepted when the checksum over the received bytes comes
                         // out 0 and byte 2 is not 21.
                         if ((crc == 0) && (21 != buf[2]))

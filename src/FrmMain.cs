@@ -83,7 +83,7 @@ namespace WindowsFormsApplication_AirSet
 
 
         const ushort usb_set_read_dly_ms = 100;     // add some delay after USB write command, because MCU required.
-        const ushort nfv_v2_set_read_dly_ms = 200;     // add some delay after USB write command, because MCU required.
+        const ushort nfc_v2_set_read_dly_ms = 200;     // add some delay after NFC v2 serial command, because MCU required.
         ushort[] TsDimLev = new ushort[6];
         double[] TsDimTim = new double[6];
         decimal[] CLO_DimLev = new decimal[14];
@@ -159,8 +159,7 @@ namespace WindowsFormsApplication_AirSet
             frmHome.Show();
 
 
-            Guid g;
-            g = Guid.NewGuid();
+            Guid g = Guid.NewGuid();
             CH9326DLL.CH9326GetHidGuid(ref g);
             Thread new_thread = new Thread(InitSelDev);
             new_thread.IsBackground = true;
@@ -183,8 +182,7 @@ namespace WindowsFormsApplication_AirSet
             }
             finally
             {
-                XmlNode node = null;
-                node = xmlDoc.GetElementsByTagName("lang")[0];  // 语言
+                XmlNode node = xmlDoc.GetElementsByTagName("lang")[0];  // 语言
                 if (node !=null)
                 {
                     // Any lang value other than ENG, including an unknown one, triggers
@@ -239,28 +237,28 @@ namespace WindowsFormsApplication_AirSet
             XmlElement cfg = xml_Doc.CreateElement("cfg");
             content_root.AppendChild(cfg);
             // 创建子结点及赋值
-            XmlElement node1 = xml_Doc.CreateElement("lang");
-            XmlElement node2 = xml_Doc.CreateElement("mode");
+            XmlElement lang_node = xml_Doc.CreateElement("lang");
+            XmlElement mode_node = xml_Doc.CreateElement("mode");
 
-            cfg.AppendChild(node1);
-            cfg.AppendChild(node2);
+            cfg.AppendChild(lang_node);
+            cfg.AppendChild(mode_node);
 
             // A button text of EN is saved as CHS. Any other text is saved as ENG, which on the
             // next load leaves the language unchanged.
             if (bt_Lang_Swt.Text == "EN")
-                node1.InnerText = "CHS";
+                lang_node.InnerText = "CHS";
             else
-                node1.InnerText = "ENG";
+                lang_node.InnerText = "ENG";
 
             // Stored as "nfc" or "cable", and this text is what FrmMain_Load later puts into
             // str_cfg_mode. The v2 choice is not saved.
             if (airset_mode_selected == true)
             {
-                node2.InnerText = "nfc";
+                mode_node.InnerText = "nfc";
             }
             else
             {
-                node2.InnerText = "cable";
+                mode_node.InnerText = "cable";
             }
 
             try
@@ -643,7 +641,7 @@ namespace WindowsFormsApplication_AirSet
                     frmDAL.Visible = false;
                     frmDMX.Visible = false;
                     tBtn_TMR.BackColor = this.BackColor;
-                    tBtn_OTP.BackColor = this.BackColor; ;
+                    tBtn_OTP.BackColor = this.BackColor;
                     tBtn_CLO.BackColor = this.BackColor;
                     tBtn_D4i.BackColor = this.BackColor;
                     tBtn_DAL.BackColor = this.BackColor;
@@ -669,7 +667,7 @@ namespace WindowsFormsApplication_AirSet
                     tBtn_TMR.BackColor = this.BackColor;
                     tBtn_OTP.BackColor = this.BackColor;
                     tBtn_CLO.BackColor = this.BackColor;
-                    tBtn_D4i.BackColor = this.BackColor; ;
+                    tBtn_D4i.BackColor = this.BackColor;
                     tBtn_DAL.BackColor = this.BackColor;
                     tBtn_DMX.BackColor = this.BackColor;
                     tb.BackColor = Color.Gray;
