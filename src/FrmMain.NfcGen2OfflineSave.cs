@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Data;
-using System.IO.Ports;
-using System.Timers;
-using Telerik.WinControls.UI;
 
 namespace WindowsFormsApplication_AirSet
 {
@@ -93,7 +89,7 @@ namespace WindowsFormsApplication_AirSet
 					temp[3] = (byte)addr2;
 
 					wr_block_str = 18;
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 				}
 				label_STATUS.Text = str_Sync + " 10%";	
 				bStatus_NFC_Write_In_Process++;
@@ -220,7 +216,7 @@ namespace WindowsFormsApplication_AirSet
 				// block gets the next four bytes and eight blocks cover all 32.
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -316,7 +312,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -388,7 +384,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -429,7 +425,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -459,7 +455,7 @@ namespace WindowsFormsApplication_AirSet
 					wr_block_str = 97;
 					wr_block_end = 97;
 					
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					tmr_nfc_v2_offline_save.Interval = 100;
 				}
 				else	
@@ -483,7 +479,7 @@ namespace WindowsFormsApplication_AirSet
 					wr_block_str = 98;
 					wr_block_end = 98;
 					
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					tmr_nfc_v2_offline_save.Interval = 100;
 				}
 				else	
@@ -525,7 +521,7 @@ namespace WindowsFormsApplication_AirSet
 					wr_block_str = 99;
 					wr_block_end = 99;
 					
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					tmr_nfc_v2_offline_save.Interval = 100;
 				}
 				else	
@@ -627,7 +623,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -714,7 +710,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -783,7 +779,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -851,7 +847,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
@@ -910,7 +906,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				if( wr_block_str <= wr_block_end )
 				{
-					nfc_v2_offline_write_singal_block(wr_block_str, temp);
+					nfc_v2_offline_write_single_block(wr_block_str, temp);
 					
 					for( byte i=0 ; i<28 ; i++ )
 						temp[i] = temp[i+4];
