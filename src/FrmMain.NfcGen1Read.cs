@@ -1,14 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Telerik.WinControls.UI;
-using Telerik.WinControls.Themes;
-
-using CheckSum;
-using NFC_FUNC;
-using System.Collections.Generic;
-using Telerik.WinControls;
-
 namespace WindowsFormsApplication_AirSet
 {
     public partial class FrmMain : Form
@@ -83,7 +75,7 @@ namespace WindowsFormsApplication_AirSet
             if (3 == bStatus_NFC_Read_In_Process)
             {
                 bool bFail = false;
-                Byte bOTPFlg = 0;
+                Byte bCloBlocks = 0;
 
                 if (AirSet.ReadBlock(0))
                 {
@@ -102,7 +94,7 @@ namespace WindowsFormsApplication_AirSet
 
                         bool bAna_0_9 = true;
                         bool bAna_0_10 = true;
-                        bool bAna_Tmr = true;
+                        bool bTmr_Btn = true;
                         bool bPWM = true;
                         bool bCLO = true;
                         bool bDim_Off = true;
@@ -110,8 +102,8 @@ namespace WindowsFormsApplication_AirSet
                         bool bDALI = false;
                         bool bD4i = false;
                         bool bDMX = false;
-                        string strMode_0_10 = "0-9V";
-                        string strMode_0_10V = "0-10V";
+                        string strMode_0_9 = "0-9V";
+                        string strMode_0_10 = "0-10V";
                         string strMode_Tmr = "Timer";
 
                         // Every analogue, PWM, CLO and timer mode starts enabled. Byte 13 of the
@@ -129,24 +121,24 @@ namespace WindowsFormsApplication_AirSet
                             // common modes
                             bAna_0_9 = false;
                             bAna_0_10 = false;
-                            bAna_Tmr = false;
+                            bTmr_Btn = false;
                             bDim_Off = false;
 
                             bAna_0_9 = true;
-                            strMode_0_10 = "DALI";
+                            strMode_0_9 = "DALI";
 
                             // Byte 17 widens the set again within this family, adding CLO, timer,
                             // DALI and D4i.
                             if (0x44 == AirSet.g_aryAnswer[17])
                             {
                                 bCLO = true;
-                                bAna_Tmr = true;
+                                bTmr_Btn = true;
 
                                 bDALI = true;
                                 bD4i = true;
 
                                 bAna_0_9 = true;
-                                strMode_0_10 = "DALI";
+                                strMode_0_9 = "DALI";
 
                                 bTmr_Dim = true;
                                 strMode_Tmr = "Timer/DALI";
@@ -159,15 +151,15 @@ namespace WindowsFormsApplication_AirSet
                                 0x44 == AirSet.g_aryAnswer[2])
                             {
                                 bCLO = true;
-                                bAna_Tmr = true;
+                                bTmr_Btn = true;
 
                                 bDALI = true;
                                 bD4i = true;
 
                                 bAna_0_9 = true;
-                                strMode_0_10 = "0-9V/DALI";
+                                strMode_0_9 = "0-9V/DALI";
                                 bAna_0_10 = true;
-                                strMode_0_10V = "0-10V/DALI";
+                                strMode_0_10 = "0-10V/DALI";
                                 bDim_Off = true;
 
                                 bTmr_Dim = true;
@@ -186,10 +178,10 @@ namespace WindowsFormsApplication_AirSet
 
                             bDim_Off = false;
                             bAna_0_10 = false;
-                            bAna_Tmr = false;
+                            bTmr_Btn = false;
 
                             bAna_0_9 = true;
-                            strMode_0_10 = "DMX";
+                            strMode_0_9 = "DMX";
                         }
                         if (0x54 == AirSet.g_aryAnswer[13])
                         {
@@ -198,14 +190,14 @@ namespace WindowsFormsApplication_AirSet
                             bDim_Off = false;
 
                             bAna_0_9 = true;
-                            strMode_0_10 = "NoneDim";
+                            strMode_0_9 = "NoneDim";
                             bTmr_Dim = true;
                             strMode_Tmr = "Timer";
                         }
 
                         // Show Dimming Modes
-                        frmHome.SetDimModeAnaVisibe(9, bAna_0_9, strMode_0_10);
-                        frmHome.SetDimModeAnaVisibe(10, bAna_0_10, strMode_0_10V);
+                        frmHome.SetDimModeAnaVisibe(9, bAna_0_9, strMode_0_9);
+                        frmHome.SetDimModeAnaVisibe(10, bAna_0_10, strMode_0_10);
                         frmHome.SetDimModePwmVisibe(bPWM);
                         frmHome.SetDimModeTmrVisibe(bTmr_Dim, strMode_Tmr);
                         frmHome.SetDimOFFVisibe(bDim_Off);
@@ -215,7 +207,7 @@ namespace WindowsFormsApplication_AirSet
                         // These button visibilities also gate later reads in this same tick: the
                         // DMX short address, the DALI block 72, and the D4i blocks 88 to 120. If
                         // block 0 fails, the buttons keep the visibility from the previous read.
-                        tBtn_TMR.Visible = bAna_Tmr;
+                        tBtn_TMR.Visible = bTmr_Btn;
                         tBtn_CLO.Visible = bCLO;
 
                         tBtn_DAL.Visible = bDALI;
@@ -234,13 +226,13 @@ namespace WindowsFormsApplication_AirSet
 
                 if (AirSet.ReadBlock(96))
                 {
-                    byte hex_data1 = AirSet.g_aryAnswer[0];
-                    byte hex_data2 = AirSet.g_aryAnswer[1];
+                    byte fw_major = AirSet.g_aryAnswer[0];
+                    byte fw_minor = AirSet.g_aryAnswer[1];
                     // Bytes of 0xFF are treated as unwritten and shown as 1.0. For example, FF FF
                     // shows "1.0", and 02 05 shows "2.5".
-                    if (hex_data1 == 0xff) hex_data1 = 0x01; //mod keep compatical with old version
-                    if (hex_data2 == 0xff) hex_data2 = 0x00;
-                        frmHome.SetFwRevision(hex_data1.ToString() + '.' + hex_data2.ToString());
+                    if (fw_major == 0xff) fw_major = 0x01; //mod keep compatical with old version
+                    if (fw_minor == 0xff) fw_minor = 0x00;
+                        frmHome.SetFwRevision(fw_major.ToString() + '.' + fw_minor.ToString());
                 }
                 else
                 {
@@ -253,7 +245,7 @@ namespace WindowsFormsApplication_AirSet
                     {
                         UInt16 Twd_Iout_Min = 0;
                         UInt16 Twd_Iout_Max = 0;
-                        UInt16 Twd_Iout_Off = 0;
+                        UInt16 Twd_DimOff_H = 0;
 
                         Twd_Iout_Min = ReadWordFromBuffer(0);
                         Twd_Iout_Max = ReadWordFromBuffer(2);
@@ -261,14 +253,14 @@ namespace WindowsFormsApplication_AirSet
 
                         frmHome.SetIoutRang(Twd_Iout_Min, Twd_Iout_Max);
 
-                        Twd_Iout_Off = ReadWordFromBuffer(8);
+                        Twd_DimOff_H = ReadWordFromBuffer(8);
 
                         // Stored in hundredths. A raw 1250 becomes 12.5.
                         double dbTemp = ReadWordFromBuffer(10);
                         dbTemp /= 100;
                         frmHome.SetDimOff_L(dbTemp);
 
-                        dbTemp = Twd_Iout_Off;
+                        dbTemp = Twd_DimOff_H;
                         dbTemp /= 100;
                         frmHome.SetDimOff_H(dbTemp);
                     }
@@ -296,8 +288,7 @@ namespace WindowsFormsApplication_AirSet
                         // to 28 carry the timer profile in the modes handled below.
                         if (tBtn_DMX.Visible)
                         {
-                            UInt16 Twd_SA_Code = ReadWordFromBuffer(4);
-                            frmDMX.Set_ShortAddr(Twd_SA_Code);
+                            frmDMX.Set_ShortAddr(ReadWordFromBuffer(4));
                         }
 
                         frmHome.SetIoutRead(Twd_Iout_Cur);
@@ -336,7 +327,7 @@ namespace WindowsFormsApplication_AirSet
                                 // Scales a 0 to 1024 level to percent, rounded to a whole number.
                                 // A raw 512 gives 50. A raw 700 gives 68.36, which Math.Round
                                 // turns into 68.
-                                double dbtemp = (double)TsDimLev[i];
+                                double dbtemp = TsDimLev[i];
                                 dbtemp *= 100;
                                 dbtemp /= 1024;
 
@@ -379,50 +370,50 @@ namespace WindowsFormsApplication_AirSet
                 {
                     if (CrcCheck.GetChecksum(AirSet.g_aryAnswer, 0, 32) == 0)
                     {
-                        // Both thresholds are divided by 10 and clamped to 1 through 1600, and It
-                        // is capped at Ith. For example, a raw 12345 gives 1234. A raw 5 gives 0,
-                        // which is then raised to 1.
-                        UInt16 Twd_Ith_x_15 = (UInt16)(ReadWordFromBuffer(6) / 10);
-                        UInt16 Twd_It_x_15 = (UInt16)(ReadWordFromBuffer(4) / 10);
-                        Byte Bbd_Tmp_Str = AirSet.g_aryAnswer[17];
-                        Byte Bbd_State = AirSet.g_aryAnswer[18];
+                        // Both thresholds are divided by 10 and clamped to 1 through 1600, and the
+                        // low one is capped at the high one. For example, a raw 12345 gives 1234. A
+                        // raw 5 gives 0, which is then raised to 1.
+                        UInt16 Twd_OTP_THigh = (UInt16)(ReadWordFromBuffer(6) / 10);
+                        UInt16 Twd_OTP_TLow = (UInt16)(ReadWordFromBuffer(4) / 10);
+                        Byte Bbt_OTP_Dim = AirSet.g_aryAnswer[17];
+                        Byte Bbt_OTP_Ena = AirSet.g_aryAnswer[18];
 
-                        if (Twd_Ith_x_15 > 1600)
+                        if (Twd_OTP_THigh > 1600)
                         {
-                            Twd_Ith_x_15 = 1600;
+                            Twd_OTP_THigh = 1600;
                         }
-                        if (Twd_It_x_15 > 1600)
+                        if (Twd_OTP_TLow > 1600)
                         {
-                            Twd_It_x_15 = 1600;
+                            Twd_OTP_TLow = 1600;
                         }
 
-                        if (Twd_Ith_x_15 < 1)
+                        if (Twd_OTP_THigh < 1)
                         {
-                            Twd_Ith_x_15 = 1;
+                            Twd_OTP_THigh = 1;
                         }
-                        if (Twd_It_x_15 < 1)
+                        if (Twd_OTP_TLow < 1)
                         {
-                            Twd_It_x_15 = 1;
+                            Twd_OTP_TLow = 1;
                         }
-                        if (Twd_It_x_15 > Twd_Ith_x_15)
+                        if (Twd_OTP_TLow > Twd_OTP_THigh)
                         {
-                            Twd_It_x_15 = Twd_Ith_x_15;
+                            Twd_OTP_TLow = Twd_OTP_THigh;
                         }
 
                         // Any strength outside 1 through 99 is stored as 100. Both 0 and 150
                         // become 100.
-                        if (Bbd_Tmp_Str > 99)
+                        if (Bbt_OTP_Dim > 99)
                         {
-                            Bbd_Tmp_Str = 100;
+                            Bbt_OTP_Dim = 100;
                         }
-                        if (Bbd_Tmp_Str < 1)
+                        if (Bbt_OTP_Dim < 1)
                         {
-                            Bbd_Tmp_Str = 100;
+                            Bbt_OTP_Dim = 100;
                         }
 
                         // Only 0xE0 in byte 18 counts as enabled. The thermal settings are passed
                         // on only while the flag read back is enabled.
-                        if (0xE0 == Bbd_State)
+                        if (0xE0 == Bbt_OTP_Ena)
                         {
                             frmHome.SetLampOTPEna(true);
                         }
@@ -433,7 +424,7 @@ namespace WindowsFormsApplication_AirSet
 
                         if (frmHome.GetLampOTPEna())
                         {
-                            frmOTP.Reset_Config(Twd_Ith_x_15, Twd_It_x_15, Bbd_Tmp_Str);
+                            frmOTP.Reset_Config(Twd_OTP_THigh, Twd_OTP_TLow, Bbt_OTP_Dim);
                         }
                     }
                     else
@@ -448,12 +439,12 @@ namespace WindowsFormsApplication_AirSet
 
                 // Counts the CLO blocks 48 and 56 that passed their checksum. The profile is
                 // converted and shown only when both are valid.
-                bOTPFlg = 0;
+                bCloBlocks = 0;
                 if (AirSet.ReadBlock(48))
                 {
                     if (CrcCheck.GetChecksum(AirSet.g_aryAnswer, 0, 32) == 0)
                     {
-                        ++bOTPFlg;
+                        ++bCloBlocks;
 
                         // Only 0xE0 in byte 30 enables CLO.
                         if (0xE0 == AirSet.g_aryAnswer[30])
@@ -490,7 +481,7 @@ namespace WindowsFormsApplication_AirSet
                 {
                     if (CrcCheck.GetChecksum(AirSet.g_aryAnswer, 0, 32) == 0)
                     {
-                        ++bOTPFlg;
+                        ++bCloBlocks;
 
                         if (frmHome.GetCLOEna())
                         {
@@ -512,7 +503,7 @@ namespace WindowsFormsApplication_AirSet
                     bFail = true;
                 }
 
-                if (bOTPFlg > 1 && frmHome.GetCLOEna())
+                if (bCloBlocks > 1 && frmHome.GetCLOEna())
                 {
                     for (Byte i = 0; i < 14; i++)
                     {

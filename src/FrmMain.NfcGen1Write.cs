@@ -1,8 +1,5 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
-using Telerik.WinControls.UI;
-using Telerik.WinControls;
 
 namespace WindowsFormsApplication_AirSet
 {
@@ -79,17 +76,17 @@ namespace WindowsFormsApplication_AirSet
                     if (CrcCheck.GetChecksum(AirSet.g_aryAnswer, 0, 32) == 0)
                     {  
                         string strdrivermodel = null;
-                        bool bTmr = true;
-                        bool bAna = true;
-                        bool bSta = true;
-                        bool bNfc = true;
+                        bool bTmr_Btn = true;
+                        bool bAna_0_9 = true;
+                        bool bTmr_Dim = true;
+                        bool bAna_0_10 = true;
                         bool bPwm = true;
                         bool bOff = true;
                         bool bClo = true;
                         bool bDal = false;
                         bool bD4i = false;
                         bool bDmx = false;
-                        string Ano1, Ano2, NfcStrOut;
+                        string strMode_0_9, strMode_0_10, strMode_Tmr;
                         // Every answer byte becomes one char, including non-printing ones.
                         // Appending to null starts from an empty string.
                         for(byte i=0; i<AirSet.g_aryAnswer.Length;i++)
@@ -99,53 +96,53 @@ namespace WindowsFormsApplication_AirSet
                         frmHome.SetDrvModel(strdrivermodel);
                         bStatus_NFC_Write_In_Process++;
                         read_retry_times = 3;
-                        bAna = true; bNfc = true; bSta = true; bClo = true;
-                        bPwm = true; bOff = true; bTmr = true;
+                        bAna_0_9 = true; bAna_0_10 = true; bTmr_Dim = true; bClo = true;
+                        bPwm = true; bOff = true; bTmr_Btn = true;
                         bDal = false;
                         bD4i = false;
                         bDmx = false;
-                        Ano1 = "0-9V"; Ano2 = "0-10V"; NfcStrOut = "Timer";
+                        strMode_0_9 = "0-9V"; strMode_0_10 = "0-10V"; strMode_Tmr = "Timer";
                         if (0x41 == AirSet.g_aryAnswer[13])  //dali Version 
                         {
                             // DALI models start with everything hidden except the first analog
                             // entry, and the checks below add features back.
-                            bTmr = false; bClo = false;
-                            bAna = false; bNfc = false; bPwm = false; bSta = false;
+                            bTmr_Btn = false; bClo = false;
+                            bAna_0_9 = false; bAna_0_10 = false; bPwm = false; bTmr_Dim = false;
                             bOff = false;
 
-                            bAna = true;
-                            Ano1 = "DALI";
+                            bAna_0_9 = true;
+                            strMode_0_9 = "DALI";
                             if (0x44 == AirSet.g_aryAnswer[17])  //dali Version 
                             {
-                                bTmr = true; bClo = true; bDal = true; bD4i = true; bAna = true;
-                                Ano1 = "DALI"; bSta = true; NfcStrOut = "Timer/DALI";
+                                bTmr_Btn = true; bClo = true; bDal = true; bD4i = true; bAna_0_9 = true;
+                                strMode_0_9 = "DALI"; bTmr_Dim = true; strMode_Tmr = "Timer/DALI";
                             }
 
                             if (0x41 == AirSet.g_aryAnswer[0] && 0x50 == AirSet.g_aryAnswer[1] && 0x44 == AirSet.g_aryAnswer[2]) //APDx
                             {
-                                bTmr = true; bClo = true; bDal = true; bD4i = true; bOff = true;
-                                bAna = true; Ano1 = "0-9V/DALI"; bNfc = true;
-                                Ano2 = "0-10V/DALI"; bSta = true; NfcStrOut = "Timer/DALI";
+                                bTmr_Btn = true; bClo = true; bDal = true; bD4i = true; bOff = true;
+                                bAna_0_9 = true; strMode_0_9 = "0-9V/DALI"; bAna_0_10 = true;
+                                strMode_0_10 = "0-10V/DALI"; bTmr_Dim = true; strMode_Tmr = "Timer/DALI";
                             }
                         }
                         else if(0x4d == AirSet.g_aryAnswer[13]) //Dmx version
                         {
-                            bTmr = false; bClo = false; bDmx = true;
-                            bNfc = false; bPwm = false; bSta = false; bOff = false;
-                            bAna = true;
-                            Ano1 = "DMX";
+                            bTmr_Btn = false; bClo = false; bDmx = true;
+                            bAna_0_10 = false; bPwm = false; bTmr_Dim = false; bOff = false;
+                            bAna_0_9 = true;
+                            strMode_0_9 = "DMX";
                         }
                         else if (0x54 == AirSet.g_aryAnswer[13])  //Triac Version
                         {
-                            bNfc = false; bPwm = false; bOff = false;
-                            bAna = true; Ano1 = "NoneDim";
-                            bSta = true; NfcStrOut = "Timer";
+                            bAna_0_10 = false; bPwm = false; bOff = false;
+                            bAna_0_9 = true; strMode_0_9 = "NoneDim";
+                            bTmr_Dim = true; strMode_Tmr = "Timer";
                         }
 
-                        this.frmHome.SetDimModeAnaVisibe(9, bAna, Ano1);
-                        this.frmHome.SetDimModeAnaVisibe(10, bNfc, Ano2);
+                        this.frmHome.SetDimModeAnaVisibe(9, bAna_0_9, strMode_0_9);
+                        this.frmHome.SetDimModeAnaVisibe(10, bAna_0_10, strMode_0_10);
                         this.frmHome.SetDimModePwmVisibe(bPwm);
-                        this.frmHome.SetDimModeTmrVisibe(bSta, NfcStrOut);
+                        this.frmHome.SetDimModeTmrVisibe(bTmr_Dim, strMode_Tmr);
                         this.frmHome.SetDimOFFVisibe(bOff);
                         this.frmHome.SetCLOVisibe(bClo);
                         this.frmHome.ReRangeDimModeIco();
@@ -153,7 +150,7 @@ namespace WindowsFormsApplication_AirSet
                         // These visibilities steer later states. tBtn_DMX picks the block 32
                         // layout in state 6, and tBtn_DAL and tBtn_D4i decide whether states 13 to
                         // 17 write anything.
-                        this.tBtn_TMR.Visible = bTmr;
+                        this.tBtn_TMR.Visible = bTmr_Btn;
                         this.tBtn_CLO.Visible = bClo;
                         this.tBtn_DAL.Visible = bDal;
                         this.tBtn_D4i.Visible = bD4i;
@@ -243,17 +240,17 @@ namespace WindowsFormsApplication_AirSet
                         if (CrcCheck.GetChecksum(AirSet.g_aryAnswer, 0, 32) == 0)
                         {
                             // Rounded to whole hundredths: 0.57 * 100 is 56.99... in binary.
-                            UInt16 uiTmp_1 = (UInt16)Math.Round(Dimoff_H);
-                            UInt16 uiTmp_2 = (UInt16)Math.Round(Dimoff_L);
+                            UInt16 Twd_DimOff_H = (UInt16)Math.Round(Dimoff_H);
+                            UInt16 Twd_DimOff_L = (UInt16)Math.Round(Dimoff_L);
 
                             for (byte i = 0; i < 32; i++)
                             {
                                 temp[i] = AirSet.g_aryAnswer[i];
                             }
-                            temp[8] = (byte)(uiTmp_1 >> 8);
-                            temp[9] = (byte)(uiTmp_1);
-                            temp[10] = (byte)(uiTmp_2 >> 8);
-                            temp[11] = (byte)(uiTmp_2);
+                            temp[8] = (byte)(Twd_DimOff_H >> 8);
+                            temp[9] = (byte)(Twd_DimOff_H);
+                            temp[10] = (byte)(Twd_DimOff_L >> 8);
+                            temp[11] = (byte)(Twd_DimOff_L);
                             temp[31] = CrcCheck.GetChecksum(temp, 0, 32 - 1);
                             bool bChange = false;
                             // Only bytes 8 to 11 are compared. The rest of temp is the block as
@@ -313,8 +310,8 @@ namespace WindowsFormsApplication_AirSet
             else if (6 == bStatus_NFC_Write_In_Process)
             {
                 UInt16 Iout = this.frmHome.GetIoutSet();
-                UInt16 Tmp_16bit = this.frmDMX.Get_ShortAddr();
-                byte slew = this.frmTmr.GetMidNight();
+                UInt16 dmx_addr = this.frmDMX.Get_ShortAddr();
+                byte midNight = this.frmTmr.GetMidNight();
                 byte offtime = 0xff;
                 byte DimMode = this.frmHome.GetDimModeNFC();
                 // DimMode 11 means timer. The timer form then supplies the mode actually stored
@@ -362,8 +359,8 @@ namespace WindowsFormsApplication_AirSet
                         temp[iTmp++] = (byte)(Iout);
                         temp[iTmp++] = DimMode;
                         temp[iTmp++] = offtime;
-                        temp[iTmp++] = (byte)(Tmp_16bit >> 8);
-                        temp[iTmp++] = (byte)(Tmp_16bit);
+                        temp[iTmp++] = (byte)(dmx_addr >> 8);
+                        temp[iTmp++] = (byte)(dmx_addr);
                     }
                     else
                     {
@@ -400,7 +397,7 @@ namespace WindowsFormsApplication_AirSet
                         temp[iTmp++] = (byte)(TsSlewRate);
                         if (DimMode == 15) // NFCW_4D
                         {
-                            temp[iTmp++] = (byte)(slew);
+                            temp[iTmp++] = midNight;
                         }
                     }
                     temp[31] = CrcCheck.GetChecksum(temp, 0, 32 - 1);
@@ -494,8 +491,8 @@ namespace WindowsFormsApplication_AirSet
                     temp[iTmp++] = (byte)(_125deg_val >> 8);
                     temp[iTmp++] = (byte)(_125deg_val);
 
-                    temp[iTmp++] = (byte)_res_decrement;
-                    temp[iTmp++] = (byte)_decrement_time;
+                    temp[iTmp++] = _res_decrement;
+                    temp[iTmp++] = _decrement_time;
                     if (OTPena)
                     {   //set OTP Ena
                         temp[iTmp++] = 0xe0;
@@ -718,7 +715,7 @@ namespace WindowsFormsApplication_AirSet
             }
             else if (11 == bStatus_NFC_Write_In_Process)
             {
-                byte OnTime = this.frmTmr.GetPwrOnTime(); ;
+                byte OnTime = this.frmTmr.GetPwrOnTime();
                 bool EnableOnTime = false;
                 // 0xff from GetPwrOnTime means no power-on time is set, so block 98 is left
                 // untouched.
@@ -948,7 +945,7 @@ namespace WindowsFormsApplication_AirSet
                         temp[26] = (byte)(Tmp_LightOutput >> 16);
                         temp[27] = (byte)(Tmp_LightOutput >> 8);
                         temp[28] = (byte)(Tmp_LightOutput);
-                        temp[29] = (byte)Tmp_CRI;
+                        temp[29] = Tmp_CRI;
 
                         temp[30] = 0x55;
                         temp[31] = CrcCheck.GetChecksum(temp, 0, 32 - 1);
@@ -1021,7 +1018,7 @@ namespace WindowsFormsApplication_AirSet
                     byte[] tmpColor = new byte[24];
                     for (byte i = 0; i < 24; i++)
                     {
-                        tmpColor[i] = (byte)0;
+                        tmpColor[i] = 0;
                     }
                     // Longer colour texts are cut to 24 bytes, and shorter ones are padded with
                     // zeros.
@@ -1052,7 +1049,7 @@ namespace WindowsFormsApplication_AirSet
                         }
                         temp[27] = (byte)(Tmp_Rated_Starts >> 8);
                         temp[28] = (byte)Tmp_Rated_Starts;
-                        temp[29] = (byte)Tmp_BPS_Sta;  // Back-up power sensing
+                        temp[29] = Tmp_BPS_Sta;  // Back-up power sensing
 
                         temp[30] = 0x55;
                         temp[31] = CrcCheck.GetChecksum(temp, 0, 32 - 1);
@@ -1122,7 +1119,7 @@ namespace WindowsFormsApplication_AirSet
                     byte[] byTmp_IdStr = new byte[60];
                     for (byte i = 0; i < 60; i++)
                     {
-                        byTmp_IdStr[i] = (byte)0;
+                        byTmp_IdStr[i] = 0;
                     }
                     int Len = Id_Str_Bytes.Length;
                     if (Len > 60)
@@ -1212,7 +1209,7 @@ namespace WindowsFormsApplication_AirSet
                     byte[] byTmp_IdStr = new byte[60];
                     for (byte i = 0; i < 60; i++)
                     {
-                        byTmp_IdStr[i] = (byte)0;
+                        byTmp_IdStr[i] = 0;
                     }
                     int Len = Id_Str_Bytes.Length;
                     if (Len > 60)
