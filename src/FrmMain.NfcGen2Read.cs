@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NFC_FUNC;
-using CheckSum;
 
 namespace WindowsFormsApplication_AirSet
 {
@@ -61,7 +59,7 @@ namespace WindowsFormsApplication_AirSet
 
                 serialPort1.Write(send_one, 0, 6);
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 2)
@@ -84,7 +82,7 @@ namespace WindowsFormsApplication_AirSet
                 nfc_v2_read_blocks(0x00, 0x08);
 
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 3)
@@ -105,12 +103,12 @@ namespace WindowsFormsApplication_AirSet
                         //CRC should be 0
                         if (CrcCheck.GetChecksum(feedback, 0, 32) == 0)
                         {
-                            string aryTmp = null;
+                            string strdrivermodel = null;
                             for (byte i = 0; i < 32; i++)
                             {
-                                aryTmp += Convert.ToChar(feedback[i]).ToString();
+                                strdrivermodel += Convert.ToChar(feedback[i]).ToString();
                             }
-                            frmHome.SetDrvModel(aryTmp);    //HEX[00:31] to Driver Model
+                            frmHome.SetDrvModel(strdrivermodel);    //HEX[00:31] to Driver Model
 
                             bool bEna_DIM = true, bEna_ANA_V = true, bEna_PWM = true, bEna_TMR = true;
                             bool bEna_OFF = true, bEna_TMR_Btn = true, bEna_CLO = true, bEna_DAL = false, bEna_D4i = false, bEna_DMX = false;
@@ -228,7 +226,7 @@ namespace WindowsFormsApplication_AirSet
                 nfc_v2_read_blocks(0x10, 0x08);//16
 
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 4)
@@ -248,24 +246,24 @@ namespace WindowsFormsApplication_AirSet
                         if (CrcCheck.GetChecksum(feedback, 0, 32) == 0)
                         {
                             // The current limits are big-endian, so 0x01, 0xF4 gives 500.
-                            ushort Imax = feedback[0x00];
-                            Imax <<= 8;
-                            Imax += feedback[0x01];
-                            ushort Imin = feedback[0x02];
-                            Imin <<= 8;
-                            Imin += feedback[0x03];
-                            frmHome.SetIoutRang(Imax, Imin);
+                            ushort IoutMin = feedback[0x00];
+                            IoutMin <<= 8;
+                            IoutMin += feedback[0x01];
+                            ushort IoutMax = feedback[0x02];
+                            IoutMax <<= 8;
+                            IoutMax += feedback[0x03];
+                            frmHome.SetIoutRang(IoutMin, IoutMax);
 
 
-                            ushort DIML = (ushort)(((ushort)feedback[0x08] << 8) + feedback[0x09]);
-                            ushort DIMH = (ushort)(((ushort)feedback[0x0A] << 8) + feedback[0x0B]);
+                            ushort DimOff_H = (ushort)((feedback[0x08] << 8) + feedback[0x09]);
+                            ushort DimOff_L = (ushort)((feedback[0x0A] << 8) + feedback[0x0B]);
 
                             // The dim values are stored in hundredths. Example: 950 becomes 9.5.
-                            double DIMx = DIMH;
+                            double DIMx = DimOff_L;
                             DIMx /= 100;
                             frmHome.SetDimOff_L(DIMx);
 
-                            DIMx = DIML;
+                            DIMx = DimOff_H;
                             DIMx /= 100;
                             frmHome.SetDimOff_H(DIMx); 
 
@@ -292,7 +290,7 @@ namespace WindowsFormsApplication_AirSet
                 nfc_v2_read_blocks(0x20, 0x08);//32
 
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 5)
@@ -335,23 +333,23 @@ namespace WindowsFormsApplication_AirSet
 
                             if (Mode == 0x0B || Mode == 0x0E || Mode == 0x0F)
                             {
-                                ushort temp; //Level
-                                ushort temp2; //Time
+                                ushort lev; //Level
+                                ushort tim; //Time
                                 for (byte i = 0; i < 6; i++)
                                 {
                                     // Slot i has its level at byte 4+4i and its time at byte 6+4i,
                                     // both big-endian. Six slots use bytes 4–27, and byte 0x1C
                                     // follows them.
-                                    temp = feedback[i * 4 + 4];//0x04(4)  0x08(8)  0x0C(12) 0x10(16) 0x14(20) 0x18(24)
-                                    temp <<= 8;
-                                    temp += feedback[i * 4 + 5];
+                                    lev = feedback[i * 4 + 4];//0x04(4)  0x08(8)  0x0C(12) 0x10(16) 0x14(20) 0x18(24)
+                                    lev <<= 8;
+                                    lev += feedback[i * 4 + 5];
 
-                                    temp2 = feedback[i * 4 + 6];//0x06(6)  0x0A(10) 0x0E(14) 0x12(18) 0x16(22) 0x1A(26)
-                                    temp2 <<= 8;
-                                    temp2 += feedback[i * 4 + 7];
+                                    tim = feedback[i * 4 + 6];//0x06(6)  0x0A(10) 0x0E(14) 0x12(18) 0x16(22) 0x1A(26)
+                                    tim <<= 8;
+                                    tim += feedback[i * 4 + 7];
 
-                                    TsDimLev[i] = temp;
-                                    TsDimTim[i] = temp2;
+                                    TsDimLev[i] = lev;
+                                    TsDimTim[i] = tim;
                                 }
                                 // The sixth time slot holds the slew rate. It is taken before the
                                 // time scaling below, which only touches slots 0–4.
@@ -412,7 +410,7 @@ namespace WindowsFormsApplication_AirSet
                 nfc_v2_read_blocks(0x28, 0x08);//40
 
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 6)
@@ -436,8 +434,8 @@ namespace WindowsFormsApplication_AirSet
                             // Raw values are divided by ten and then clamped to 1–1600. Example:
                             // 0x3E80 (16000) becomes 1600. The duration is then capped at the off
                             // time so it never exceeds it.
-                            OTP_DurationHigh = (ushort)((((ushort)feedback[0x04] << 8) + feedback[0x05]) / 10);  //High BIN Duration
-                            OTP_TOffHigh = (ushort)((((ushort)feedback[0x06] << 8) + feedback[0x07]) / 10);  //High BIN Toff
+                            OTP_DurationHigh = (ushort)(((feedback[0x04] << 8) + feedback[0x05]) / 10);  //High BIN Duration
+                            OTP_TOffHigh = (ushort)(((feedback[0x06] << 8) + feedback[0x07]) / 10);  //High BIN Toff
                             OTP_LumiAdjRating = feedback[0x11];
 
                             byte OTPLockedParemetersReadBack = feedback[0x12];
@@ -509,7 +507,7 @@ namespace WindowsFormsApplication_AirSet
                 nfc_v2_read_blocks(0x30, 0x08);//48
 
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 7)
@@ -527,8 +525,8 @@ namespace WindowsFormsApplication_AirSet
 
                         if (CrcCheck.GetChecksum(feedback, 0, 32) == 0)
                         {
-                            ushort temp;
-                            ushort temp2;
+                            ushort lev;
+                            ushort tim;
 
                             // Byte 30 holds the CLO enable flag, and only 0xE0 turns it on. Steps
                             // 7, 8 and the conversion all check this flag again.
@@ -547,16 +545,16 @@ namespace WindowsFormsApplication_AirSet
                                 // big-endian level followed by a big-endian time.
                                 for (byte i = 0; i < 7; i++)
                                 {
-                                    temp = feedback[i * 4];
-                                    temp <<= 8;
-                                    temp += feedback[i * 4 + 1];
+                                    lev = feedback[i * 4];
+                                    lev <<= 8;
+                                    lev += feedback[i * 4 + 1];
 
-                                    temp2 = feedback[i * 4 + 2];
-                                    temp2 <<= 8;
-                                    temp2 += feedback[i * 4 + 3];
+                                    tim = feedback[i * 4 + 2];
+                                    tim <<= 8;
+                                    tim += feedback[i * 4 + 3];
 
-                                    CLO_DimLev[i] = temp;
-                                    CLO_DimTim[i] = temp2;
+                                    CLO_DimLev[i] = lev;
+                                    CLO_DimTim[i] = tim;
                                 }
                             }
                             label_STATUS.Text = str_Reading + "50%";
@@ -580,7 +578,7 @@ namespace WindowsFormsApplication_AirSet
                 nfc_v2_read_blocks(0x38, 0x08);//56
 
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 8)
@@ -599,22 +597,22 @@ namespace WindowsFormsApplication_AirSet
 
                         if (CrcCheck.GetChecksum(feedback, 0, 32) == 0)
                         {
-                            ushort temp;
-                            ushort temp2;
+                            ushort lev;
+                            ushort tim;
                             if (frmHome.GetCLOEna() == true)
                             {
                                 for (byte i = 0; i < 7; i++)
                                 {
-                                    temp = feedback[i * 4];
-                                    temp <<= 8;
-                                    temp += feedback[i * 4 + 1];
+                                    lev = feedback[i * 4];
+                                    lev <<= 8;
+                                    lev += feedback[i * 4 + 1];
 
-                                    temp2 = feedback[i * 4 + 2];
-                                    temp2 <<= 8;
-                                    temp2 += feedback[i * 4 + 3];
+                                    tim = feedback[i * 4 + 2];
+                                    tim <<= 8;
+                                    tim += feedback[i * 4 + 3];
 
-                                    CLO_DimLev[i + 7] = temp;
-                                    CLO_DimTim[i + 7] = temp2;
+                                    CLO_DimLev[i + 7] = lev;
+                                    CLO_DimTim[i + 7] = tim;
                                 }
                             }
                             label_STATUS.Text = str_Reading + "60%";
@@ -674,7 +672,7 @@ namespace WindowsFormsApplication_AirSet
                 nfc_v2_read_blocks(0x60, 0x08);//96
 
                 bStatus_NFC_Read_In_Process++;
-                tmr_nfc_v2_read.Interval = 200;
+                tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 tmr_nfc_v2_read.Start();
             }
             else if (bStatus_NFC_Read_In_Process == 9)
@@ -695,10 +693,8 @@ namespace WindowsFormsApplication_AirSet
 
                         string HM1 = null;
 
-                        ushort temp16_day;
-                        ushort temp_day;
-                        temp16_day = 0;
-                        temp_day = 0;
+                        ushort hours_rec1 = 0;
+                        ushort hours_rec2 = 0;
 
                         // Update FW Ver
                         byte T_Major = feedback[0];
@@ -728,34 +724,34 @@ namespace WindowsFormsApplication_AirSet
                             // and gives 300 hours. A record that fails the check counts as 0.
                             if ((byte)(feedback[4] + feedback[5] + feedback[6]) != feedback[7])
                             {
-                                temp16_day = 0;
+                                hours_rec1 = 0;
                             }
                             else
                             {
-                                temp16_day = feedback[4];
-                                temp16_day <<= 8;
-                                temp16_day += feedback[5];
+                                hours_rec1 = feedback[4];
+                                hours_rec1 <<= 8;
+                                hours_rec1 += feedback[5];
                             }
                             if ((byte)(feedback[8] + feedback[9] + feedback[10]) != feedback[11])
                             {
-                                temp_day = 0;
+                                hours_rec2 = 0;
                             }
                             else
                             {
-                                temp_day = feedback[8];
-                                temp_day <<= 8;
-                                temp_day += feedback[9];
+                                hours_rec2 = feedback[8];
+                                hours_rec2 <<= 8;
+                                hours_rec2 += feedback[9];
                             }
 
                             // Two records are kept, at bytes 4–7 and 8–11. The larger valid value
                             // is shown, so one bad record still leaves a reading.
-                            if (temp16_day > temp_day)
+                            if (hours_rec1 > hours_rec2)
                             {
-                                HM1 = (temp16_day).ToString();
+                                HM1 = (hours_rec1).ToString();
                             }
                             else
                             {
-                                HM1 = (temp_day).ToString();
+                                HM1 = (hours_rec2).ToString();
                             }
                             HM1 = HM1 + " " + str_Hours;
                         }
@@ -766,7 +762,7 @@ namespace WindowsFormsApplication_AirSet
                         decimal c = 0;
                         if (0xFF == feedback[8] && 0xFF == feedback[9] && feedback[10] == feedback[11])
                         {
-                            c =  (decimal)(feedback[10] ); //not data?
+                            c = feedback[10]; //not data?
                         }
                         else
                         {
@@ -802,11 +798,11 @@ namespace WindowsFormsApplication_AirSet
 
                             if (Start_1 > Start_2)
                             {
-                                c = (decimal)Start_1 ;
+                                c = Start_1;
                             }
                             else
                             {
-                                c = (decimal)Start_2 ;
+                                c = Start_2;
                             }
                         }
 
@@ -834,7 +830,7 @@ namespace WindowsFormsApplication_AirSet
                 {
                     nfc_v2_read_blocks(0x58, 0x08);//88
 
-                    tmr_nfc_v2_read.Interval = 200;
+                    tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                 }
                 else
                 {
@@ -954,7 +950,7 @@ namespace WindowsFormsApplication_AirSet
                     }
                     nfc_v2_read_blocks(0x68, 0x08);//104
 
-                    tmr_nfc_v2_read.Interval = 200;
+                    tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
 
                     bStatus_NFC_Read_In_Process++;
                     tmr_nfc_v2_read.Start();
@@ -1054,7 +1050,7 @@ namespace WindowsFormsApplication_AirSet
                     }
                     nfc_v2_read_blocks(0x70, 0x08);//112
 
-                    tmr_nfc_v2_read.Interval = 200;
+                    tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
 
                     bStatus_NFC_Read_In_Process++;
                     tmr_nfc_v2_read.Start();
@@ -1085,12 +1081,12 @@ namespace WindowsFormsApplication_AirSet
 
                             if (CrcCheck.GetChecksum(feedback, 0, 32) == 0)
                             {
-                                string aryTmp = null;
+                                string strIDStr = null;
                                 for (byte i = 0; i < 30; i++)
                                 {
-                                    aryTmp += Convert.ToChar(feedback[i]).ToString();
+                                    strIDStr += Convert.ToChar(feedback[i]).ToString();
                                 }
-                                frmD4i.Show_ID_String(aryTmp);
+                                frmD4i.Show_ID_String(strIDStr);
                                 label_STATUS.Text = str_Reading + "90%";
                             }
                             else
@@ -1112,7 +1108,7 @@ namespace WindowsFormsApplication_AirSet
                     nfc_v2_read_blocks(0x78, 0x08);//120
 
                     bStatus_NFC_Read_In_Process++;
-                    tmr_nfc_v2_read.Interval = 200;
+                    tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_read.Start();
                 }
                 else
@@ -1139,16 +1135,16 @@ namespace WindowsFormsApplication_AirSet
 
                             if (CrcCheck.GetChecksum(feedback, 0, 32) == 0)
                             {
-                                string aryTmp = null;
+                                string strIDStr = null;
                                 for (byte i = 0; i < 30; i++)
                                 {
-                                    aryTmp += Convert.ToChar(feedback[i]).ToString();
+                                    strIDStr += Convert.ToChar(feedback[i]).ToString();
                                 }
                                 // The ID string comes in two 30-byte halves. This half is appended
                                 // to the text step 12 put in the form, so step 12 must run first.
-                                string aryTmp2 = frmD4i.Get_ID_String();
-                                aryTmp2 += aryTmp;
-                                frmD4i.Show_ID_String(aryTmp2);
+                                string strIdString = frmD4i.Get_ID_String();
+                                strIdString += strIDStr;
+                                frmD4i.Show_ID_String(strIdString);
                                 label_STATUS.Text = str_Reading + "95%";
                             }
                             else
@@ -1172,7 +1168,7 @@ namespace WindowsFormsApplication_AirSet
                     nfc_v2_read_blocks(0x48, 0x08);//72
 
                     bStatus_NFC_Read_In_Process++;
-                    tmr_nfc_v2_read.Interval = 200;
+                    tmr_nfc_v2_read.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_read.Start();
                 }
                 else
