@@ -1,8 +1,5 @@
-using Microsoft.Win32;
 using System;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Xml.XPath;
 
 namespace WindowsFormsApplication_AirSet
 {
@@ -60,18 +57,17 @@ namespace WindowsFormsApplication_AirSet
                         return;
                     }
 
-                    byte x = 0;
                     // Block 0, 8 blocks: the 32-byte model string.
-                    nfc_v2_read_blocks(x, 8);
+                    nfc_v2_read_blocks(0, 8);
                     label_STATUS.Text = str_Writing;
                     bStatus_NFC_Write_In_Process++;
                     // The 200 ms wait lets the reply arrive before step 2 reads the port.
-                    tmr_nfc_v2_write.Interval = 200;
+                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_write.Start();
                     break;
 
                 case 2:
-                    bool read_not_ok = false;
+                    bool step_done = false;
                     if (s > 0)
                     {
                         serialPort1.Read(byte_get_data, 0, s);
@@ -100,15 +96,15 @@ namespace WindowsFormsApplication_AirSet
                                 bool bVisible_DAL     = false;
                                 bool bVisible_D4i     = false;
                                 bool bVisible_TMR     = true;
-                                bool bVisible_D0_D10  = true;
-                                bool bVisible_A0_A10  = true;
+                                bool bVisible_ANA_V  = true;
+                                bool bVisible_PWM  = true;
                                 bool bVisible_CLO     = true;
                                 bool bVisible_DI_ONOFF = true;
                                 bool bVisible_TmrMode = true;
                                 bool bVisible_DMX     = false;
-                                string sD0_D10 = "0-9V";
-                                string sA0_A10 = "0-10V";
-                                string sTimerOrCloOrOther = "Timer";
+                                string str_ANA9V = "0-9V";
+                                string str_ANA10V = "0-10V";
+                                string str_Timer = "Timer";
 
                                 // Byte 13 of the model string picks the dim options. The checks
                                 // run in order, so a later match overrides earlier flags. Byte 17
@@ -118,13 +114,13 @@ namespace WindowsFormsApplication_AirSet
                                     bVisible_TMR = false;
                                     bVisible_CLO = false;
                                     bVisible_DIM = false;
-                                    bVisible_D0_D10 = false;
-                                    bVisible_A0_A10 = false;
+                                    bVisible_ANA_V = false;
+                                    bVisible_PWM = false;
                                     bVisible_TmrMode = false;
                                     bVisible_DI_ONOFF = false;
 
                                     bVisible_DIM = true;
-                                    sD0_D10 = "DALI";
+                                    str_ANA9V = "DALI";
                                     if (byte_get_data[17] == 'D')
                                     {
                                         bVisible_TMR = true;
@@ -132,9 +128,9 @@ namespace WindowsFormsApplication_AirSet
                                         bVisible_DAL = true;
                                         bVisible_D4i = true;
                                         bVisible_DIM = true;
-                                        sD0_D10 = "DALI";
+                                        str_ANA9V = "DALI";
                                         bVisible_TmrMode = true;
-                                        sTimerOrCloOrOther = "Timer/DALI";
+                                        str_Timer = "Timer/DALI";
                                     }
                                     if (byte_get_data[1 - 1] == 'A' && byte_get_data[2 - 1] == 'P' && byte_get_data[3 - 1] == 'D')
                                     {
@@ -144,11 +140,11 @@ namespace WindowsFormsApplication_AirSet
                                         bVisible_D4i = true;
                                         bVisible_DI_ONOFF = true;
                                         bVisible_DIM = true;
-                                        sD0_D10 = "0-9V/DALI";
-                                        bVisible_D0_D10 = true;
-                                        sA0_A10 = "0-10V/DALI";
+                                        str_ANA9V = "0-9V/DALI";
+                                        bVisible_ANA_V = true;
+                                        str_ANA10V = "0-10V/DALI";
                                         bVisible_TmrMode = true;
-                                        sTimerOrCloOrOther = "Timer/DALI";
+                                        str_Timer = "Timer/DALI";
                                     }
                                 }
                                 if (byte_get_data[13] == 'M')
@@ -156,26 +152,26 @@ namespace WindowsFormsApplication_AirSet
                                     bVisible_TMR = false;
                                     bVisible_CLO = false;
                                     bVisible_DMX = true;
-                                    bVisible_D0_D10 = false;
-                                    bVisible_A0_A10 = false;
+                                    bVisible_ANA_V = false;
+                                    bVisible_PWM = false;
                                     bVisible_TmrMode = false;
                                     bVisible_DI_ONOFF = false;
                                     bVisible_DIM = true;
-                                    sD0_D10 = "DMX";
+                                    str_ANA9V = "DMX";
                                 }
                                 if (byte_get_data[13] == 'T')
                                 {
-                                    bVisible_D0_D10 = false; bVisible_A0_A10 = false; bVisible_DI_ONOFF = false;
+                                    bVisible_ANA_V = false; bVisible_PWM = false; bVisible_DI_ONOFF = false;
                                     bVisible_DIM = true;
-                                    sD0_D10 = "NoneDim";
+                                    str_ANA9V = "NoneDim";
                                     bVisible_TmrMode = true;
-                                    sTimerOrCloOrOther = "Timer";
+                                    str_Timer = "Timer";
                                 }
 
-                                frmHome.SetDimModeAnaVisibe(9, bVisible_DIM, sD0_D10);
-                                frmHome.SetDimModeAnaVisibe(10, bVisible_D0_D10, sA0_A10);
-                                frmHome.SetDimModePwmVisibe(bVisible_A0_A10);
-                                frmHome.SetDimModeTmrVisibe(bVisible_TmrMode, sTimerOrCloOrOther);
+                                frmHome.SetDimModeAnaVisibe(9, bVisible_DIM, str_ANA9V);
+                                frmHome.SetDimModeAnaVisibe(10, bVisible_ANA_V, str_ANA10V);
+                                frmHome.SetDimModePwmVisibe(bVisible_PWM);
+                                frmHome.SetDimModeTmrVisibe(bVisible_TmrMode, str_Timer);
                                 frmHome.SetDimOFFVisibe(bVisible_DI_ONOFF);
                                 frmHome.SetCLOVisibe(bVisible_CLO);
                                 frmHome.ReRangeDimModeIco();
@@ -189,8 +185,7 @@ namespace WindowsFormsApplication_AirSet
                                 tBtn_D4i.Visible = bVisible_D4i;
                                 tBtn_DMX.Visible = bVisible_DMX;
 
-                                // true here means go on to the next step, not a failure.
-                                read_not_ok = true;
+                                step_done = true;
                             }
                             else if (read_retry_times > 0x00)
                                 read_retry_times--;
@@ -199,7 +194,7 @@ namespace WindowsFormsApplication_AirSet
                                 // After the retries run out, the count is re-armed and the step
                                 // moves on. The model, dim options and buttons stay as they were.
                                 read_retry_times = 5;
-                                read_not_ok = true;
+                                step_done = true;
                             }
                         }
                     }
@@ -207,7 +202,7 @@ namespace WindowsFormsApplication_AirSet
                     // Moving on updates the progress text. Otherwise the step drops back to the
                     // read, which happens on no reply, a rejected reply, or a bad checksum with
                     // retries left.
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "0%";
                         bStatus_NFC_Write_In_Process++;
@@ -223,9 +218,8 @@ namespace WindowsFormsApplication_AirSet
                 case 3:
                     // Block 16 holds the output current range in bytes 0-3 and the dim-off
                     // thresholds in bytes 8-11.
-                    byte addr = 16;
-                    nfc_v2_read_blocks(addr, 8);
-                    tmr_nfc_v2_write.Interval = 200;
+                    nfc_v2_read_blocks(16, 8);
+                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                     bStatus_NFC_Write_In_Process++;
                     tmr_nfc_v2_write.Start();
                     break;
@@ -249,7 +243,7 @@ namespace WindowsFormsApplication_AirSet
                         frmHome.SetDimOff_H(dimoff_H / 100);
                     }
 
-                    read_not_ok = false;
+                    step_done = false;
                     if (s > 0)
                     {
                         serialPort1.Read(byte_get_data, 0, s);
@@ -278,11 +272,11 @@ namespace WindowsFormsApplication_AirSet
                                     temp[8 + 3] = (byte)wd_L;
                                     temp[(32 - 0x01)] = CrcCheck.GetChecksum(temp, 0, (32 - 0x01));
 
-                                    bool write_no = false;
+                                    bool needs_write = false;
                                     for (byte i = 8; i < 12; i++)
-                                        if (byte_get_data[i] != temp[i]) write_no = true;
+                                        if (byte_get_data[i] != temp[i]) needs_write = true;
 
-                                    if (write_no)
+                                    if (needs_write)
                                     {
                                         write_operation = true;
                                         // Shift bytes 8..31 to the front because the write starts
@@ -296,11 +290,11 @@ namespace WindowsFormsApplication_AirSet
                                         // and 6 blocks cover bytes 8..31, including the checksum
                                         // moved down with them.
                                         nfc_v2_write_blocks(18, 6, temp);
-                                        tmr_nfc_v2_write.Interval = 200;
+                                        tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                                     }
-                                    else read_not_ok = true;
+                                    else step_done = true;
                                 }
-                                else read_not_ok = true;
+                                else step_done = true;
                             }
                             else if (read_retry_times > 0x00)
                                 read_retry_times--;
@@ -310,12 +304,12 @@ namespace WindowsFormsApplication_AirSet
                                 // whatever count step 2 left. When it runs out, the step moves on
                                 // without writing this block.
                                 read_retry_times = 5;
-                                read_not_ok = true;
+                                step_done = true;
                             }
                         }
                     }
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "10%";
                         bStatus_NFC_Write_In_Process++;
@@ -330,10 +324,9 @@ namespace WindowsFormsApplication_AirSet
 
                 case 5:
                     // Block 32 holds output current, dim mode and the timer or DMX settings.
-                    addr = 32;
-                    nfc_v2_read_blocks(addr, 8);
+                    nfc_v2_read_blocks(32, 8);
                     bStatus_NFC_Write_In_Process++;
-                    tmr_nfc_v2_write.Interval = 200;
+                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_write.Start();
                     break;
 
@@ -353,11 +346,11 @@ namespace WindowsFormsApplication_AirSet
                         frmTmr.GetConfig(drv_dim_mode, ref TsDimLev, ref TsDimTim, ref TsSlewRate);
                         for (byte i = 0; i < 6; i++)
                         {
-                            double timev = TsDimLev[i];
+                            double lev = TsDimLev[i];
                             // Level percent goes to a 1024 scale and is truncated. For example, 50
                             // gives 512 and 33 gives 337.
-                            timev *= 1024; timev /= 100;
-                            TsDimLev[i] = (ushort)timev;
+                            lev *= 1024; lev /= 100;
+                            TsDimLev[i] = (ushort)lev;
                         }
                         if (drv_dim_mode == 14)
                         {
@@ -372,7 +365,7 @@ namespace WindowsFormsApplication_AirSet
                         }
                     }
 
-                    read_not_ok = false;
+                    step_done = false;
                     if (s > 0)
                     {
                         serialPort1.Read(byte_get_data, 0, s);
@@ -425,27 +418,27 @@ namespace WindowsFormsApplication_AirSet
 
                             // Any difference in bytes 0..30 rewrites all 8 blocks. This block is
                             // compared but not checksum-checked.
-                            bool write_no = false;
+                            bool needs_write = false;
                             for (byte i = 0; i < (32 - 0x01); i++)
-                                if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                            if (write_no)
+                            if (needs_write)
                             {
                                 write_operation = true;
                                 nfc_v2_write_blocks(32, 8, temp);
-                                tmr_nfc_v2_write.Interval = 200;
+                                tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                             }
                             else
                             {
                                 // The output current on the form is updated only once the tag
                                 // already holds it. That includes the read-back after a write.
                                 frmHome.SetIoutRead(_Iout_set);
-                                read_not_ok = true;
+                                step_done = true;
                             }
                         }
                     }
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "20%";
                         bStatus_NFC_Write_In_Process++;
@@ -460,10 +453,9 @@ namespace WindowsFormsApplication_AirSet
 
                 case 7:
                     // Block 40 holds the overheat settings.
-                    addr = 40;
-                    nfc_v2_read_blocks(addr, 8);
+                    nfc_v2_read_blocks(40, 8);
                     bStatus_NFC_Write_In_Process++;
-                    tmr_nfc_v2_write.Interval = 200;
+                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_write.Start();
                     break;
 
@@ -478,12 +470,12 @@ namespace WindowsFormsApplication_AirSet
                     ushort dV2_low = 0xFFFF;
                     // With overheat protection off, every field stays 0xFF or 0xFFFF.
                     byte otp_reason = 0xFF;
-                    byte otp_ena = 0xFF;
+                    byte otp_dim = 0xFF;
 
                     bool OTP_ena = frmHome.GetLampOTPEna();
                     if (OTP_ena)
                     {
-                        frmOTP.GetConfig(ref dV4_low, ref dV3_low, ref otp_ena);
+                        frmOTP.GetConfig(ref dV4_low, ref dV3_low, ref otp_dim);
                         // A compound multiply on ushort wraps in the default unchecked context.
                         // For example, 7000 becomes 70000 - 65536 = 4464.
                         dV4_low *= 10;
@@ -500,10 +492,10 @@ namespace WindowsFormsApplication_AirSet
 
                         dV2_high = dV1_low;
                         dV1_high = dV1_low;
-                        otp_reason = otp_ena;
+                        otp_reason = otp_dim;
                     }
 
-                    read_not_ok = false;
+                    step_done = false;
                     if (s > 0)
                     {
                         serialPort1.Read(byte_get_data, 0, s);
@@ -533,7 +525,7 @@ namespace WindowsFormsApplication_AirSet
                             temp[cnt++] = (byte)(dV2_low >> 8);
                             temp[cnt++] = (byte)dV2_low;
                             temp[cnt++] = otp_reason;
-                            temp[cnt++] = otp_ena;
+                            temp[cnt++] = otp_dim;
                             // Byte 18 is 0xE0 only when overheat protection is enabled and stays
                             // 0xFF otherwise.
                             if (OTP_ena)
@@ -541,24 +533,24 @@ namespace WindowsFormsApplication_AirSet
 
                             temp[(32 - 0x01)] = CrcCheck.GetChecksum(temp, 0x00, (32 - 0x01));
 
-                            bool write_no = false;
+                            bool needs_write = false;
                             for (byte i = 0; i < (32 - 0x01); i++)
-                                if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                            if (write_no)
+                            if (needs_write)
                             {
                                 write_operation = true;
                                 nfc_v2_write_blocks(40, 8, temp);
-                                tmr_nfc_v2_write.Interval = 200;
+                                tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                             }
                             else
                             {
-                                read_not_ok = true;
+                                step_done = true;
                             }
                         }
                     }
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "30%";
                         bStatus_NFC_Write_In_Process++;
@@ -573,10 +565,9 @@ namespace WindowsFormsApplication_AirSet
 
                 case 9:
                     // Block 48 holds the first half of the constant-lumen table.
-                    addr = 48;
-                    nfc_v2_read_blocks(addr, 8);
+                    nfc_v2_read_blocks(48, 8);
                     bStatus_NFC_Write_In_Process++;
-                    tmr_nfc_v2_write.Interval = 200;
+                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_write.Start();
                     break;
 
@@ -605,7 +596,7 @@ namespace WindowsFormsApplication_AirSet
                         }
                     }
 
-                    read_not_ok = false;
+                    step_done = false;
                     if (s > 0)
                     {
                         serialPort1.Read(byte_get_data, 0, s);
@@ -633,24 +624,24 @@ namespace WindowsFormsApplication_AirSet
 
                             temp[(32 - 0x01)] = CrcCheck.GetChecksum(temp, 0x00, (32 - 0x01));
 
-                            bool write_no = false;
+                            bool needs_write = false;
                             for (byte i = 0; i < (32 - 0x01); i++)
-                                if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                            if (write_no)
+                            if (needs_write)
                             {
                                 write_operation = true;
                                 nfc_v2_write_blocks(48, 8, temp);
-                                tmr_nfc_v2_write.Interval = 200;
+                                tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                             }
                             else
                             {
-                                read_not_ok = true;
+                                step_done = true;
                             }
                         }
                     }
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "40%";
                         bStatus_NFC_Write_In_Process++;
@@ -665,15 +656,14 @@ namespace WindowsFormsApplication_AirSet
 
                 case 11:
                     // Block 56 holds the second half of the constant-lumen table.
-                    addr = 56;
-                    nfc_v2_read_blocks(addr, 8);
+                    nfc_v2_read_blocks(56, 8);
                     bStatus_NFC_Write_In_Process++;
-                    tmr_nfc_v2_write.Interval = 200;
+                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_write.Start();
                     break;
 
                 case 12:
-                    read_not_ok = false;
+                    step_done = false;
                     if (s > 0)
                     {
                         serialPort1.Read(byte_get_data, 0, s);
@@ -697,24 +687,24 @@ namespace WindowsFormsApplication_AirSet
 
                             temp[(32 - 0x01)] = CrcCheck.GetChecksum(temp, 0x00, (32 - 0x01));
 
-                            bool write_no = false;
+                            bool needs_write = false;
                             for (byte i = 0; i < (32 - 0x01); i++)
-                                if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                            if (write_no)
+                            if (needs_write)
                             {
                                 write_operation = true;
                                 nfc_v2_write_blocks(56, 8, temp);
-                                tmr_nfc_v2_write.Interval = 200;
+                                tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                             }
                             else
                             {
-                                read_not_ok = true;
+                                step_done = true;
                             }
                         }
                     }
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "50%";
                         bStatus_NFC_Write_In_Process++;
@@ -729,15 +719,14 @@ namespace WindowsFormsApplication_AirSet
 
                 case 13:
                     // Block 97 holds the timer reset and power-on time bytes.
-                    addr = 97;
-                    nfc_v2_read_blocks(addr, 8);
+                    nfc_v2_read_blocks(97, 8);
                     bStatus_NFC_Write_In_Process++;
-                    tmr_nfc_v2_write.Interval = 200;
+                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                     tmr_nfc_v2_write.Start();
                     break;
 
                 case 14:
-                    read_not_ok = false;
+                    step_done = false;
                     if (s > 0)
                     {
                         serialPort1.Read(byte_get_data, 0, s);
@@ -780,24 +769,24 @@ namespace WindowsFormsApplication_AirSet
                                 temp[0x00 + 11] += temp[0 + 10];
                             }
 
-                            bool write_no = false;
+                            bool needs_write = false;
                             for (byte i = 0; i < 12; i++)
-                                if (temp[i] != byte_get_data[i]) write_no = true;
+                                if (temp[i] != byte_get_data[i]) needs_write = true;
 
-                            if (write_no)
+                            if (needs_write)
                             {
                                 write_operation = true;
                                 nfc_v2_write_blocks(97, 3, temp);
-                                tmr_nfc_v2_write.Interval = 200;
+                                tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                             }
                             else
                             {
-                                read_not_ok = true;
+                                step_done = true;
                             }
                         }
                     }
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "60%";
                         bStatus_NFC_Write_In_Process++;
@@ -814,10 +803,9 @@ namespace WindowsFormsApplication_AirSet
                     // Without D4i, the read is skipped and the next step comes after 10 ms.
                     if (tBtn_D4i.Visible)
                     {
-                        addr = 88;
-                        nfc_v2_read_blocks(addr, 8);
+                        nfc_v2_read_blocks(88, 8);
                         bStatus_NFC_Write_In_Process++;
-                        tmr_nfc_v2_write.Interval = 200;
+                        tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                         tmr_nfc_v2_write.Start();
                     }
                     else
@@ -829,7 +817,7 @@ namespace WindowsFormsApplication_AirSet
                     break;
 
                 case 16:
-                    read_not_ok = false;
+                    step_done = false;
                     // When D4i is hidden, the step counts as done so progress still advances.
                     if (tBtn_D4i.Visible)
                     {
@@ -906,27 +894,27 @@ namespace WindowsFormsApplication_AirSet
 
                                 temp[31] = CrcCheck.GetChecksum(temp, 0, (32 - 0x01));
 
-                                bool write_no = false;
+                                bool needs_write = false;
                                 for (byte i = 0; i < (32 - 0x01); i++)
-                                    if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                    if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                                if (write_no)
+                                if (needs_write)
                                 {
                                     write_operation = true;
                                     nfc_v2_write_blocks(88, 8, temp);
-                                    tmr_nfc_v2_write.Interval = 200;
+                                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                                 }
                                 else
                                 {
-                                    read_not_ok = true;
+                                    step_done = true;
                                 }
                             }
                         }
                     }
                     else
-                        read_not_ok = true;
+                        step_done = true;
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "70%";
                         bStatus_NFC_Write_In_Process++;
@@ -942,10 +930,9 @@ namespace WindowsFormsApplication_AirSet
                 case 17:
                     if (tBtn_D4i.Visible)
                     {
-                        addr = 104;
-                        nfc_v2_read_blocks(addr, 8);
+                        nfc_v2_read_blocks(104, 8);
                         bStatus_NFC_Write_In_Process++;
-                        tmr_nfc_v2_write.Interval = 200;
+                        tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                         tmr_nfc_v2_write.Start();
                     }
                     else
@@ -957,7 +944,7 @@ namespace WindowsFormsApplication_AirSet
                     break;
 
                 case 18:
-                    read_not_ok = false;
+                    step_done = false;
                     if (tBtn_D4i.Visible)
                     {
                         if (s > 0)
@@ -969,7 +956,7 @@ namespace WindowsFormsApplication_AirSet
                                 for (byte i = 0; i < 32; i++)
                                     byte_get_data[i] = byte_get_data[i + 4];
 
-                                string Color; ;
+                                string Color;
                                 ushort Rated_Starts;
                                 ushort CCT;
                                 byte Power_Mode;
@@ -981,13 +968,12 @@ namespace WindowsFormsApplication_AirSet
                                 DisTyp = frmD4i.Get_DisTyp();
                                 Power_Mode = frmD4i.Get_BPS_Sta();
 
-                                String ColorS = Color;
                                 Byte[] ColorByte = new Byte[64];
                                 // Encoding.Default is the system ANSI code page, so the same text
                                 // can give different bytes on another machine. A null colour
                                 // throws here. The catch clears the 64-byte buffer, which gives 24
                                 // zero bytes.
-                                ; try { ColorByte = System.Text.Encoding.Default.GetBytes(ColorS); }
+                                try { ColorByte = System.Text.Encoding.Default.GetBytes(Color); }
                                 catch { for (uint i = 0; i < ColorByte.LongLength; i++) ColorByte[i] = 0; }
 
                                 Byte[] byte_color = new Byte[24];
@@ -1015,27 +1001,27 @@ namespace WindowsFormsApplication_AirSet
 
                                 temp[31] = CrcCheck.GetChecksum(temp, 0, (32 - 0x01));
 
-                                bool write_no = false;
+                                bool needs_write = false;
                                 for (byte i = 0; i < (32 - 0x01); i++)
-                                    if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                    if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                                if (write_no)
+                                if (needs_write)
                                 {
                                     write_operation = true;
                                     nfc_v2_write_blocks(104, 8, temp);
-                                    tmr_nfc_v2_write.Interval = 200;
+                                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                                 }
                                 else
                                 {
-                                    read_not_ok = true;
+                                    step_done = true;
                                 }
                             }
                         }
                     }
                     else
-                        read_not_ok = true;
+                        step_done = true;
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "80%";
                         bStatus_NFC_Write_In_Process++;
@@ -1051,10 +1037,9 @@ namespace WindowsFormsApplication_AirSet
                 case 19:
                     if (tBtn_D4i.Visible)
                     {
-                        addr = 112;
-                        nfc_v2_read_blocks(addr, 8);
+                        nfc_v2_read_blocks(112, 8);
                         bStatus_NFC_Write_In_Process++;
-                        tmr_nfc_v2_write.Interval = 200;
+                        tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                         tmr_nfc_v2_write.Start();
                     }
                     else
@@ -1066,7 +1051,7 @@ namespace WindowsFormsApplication_AirSet
                     break;
 
                 case 20:
-                    read_not_ok = false;
+                    step_done = false;
                     if (tBtn_D4i.Visible)
                     {
                         if (s > 0)
@@ -1081,9 +1066,8 @@ namespace WindowsFormsApplication_AirSet
                                 string ID_String;
                                 ID_String = frmD4i.Get_ID_String();
 
-                                String ID_StringS = ID_String;
                                 Byte[] ID_StringByte = new Byte[64];
-                                ; try { ID_StringByte = System.Text.Encoding.Default.GetBytes(ID_StringS); }
+                                try { ID_StringByte = System.Text.Encoding.Default.GetBytes(ID_String); }
                                 catch { for (uint i = 0; i < ID_StringByte.LongLength; i++) ID_StringByte[i] = 0; }
 
                                 // The ID string takes 60 bytes, zero-padded, with longer text cut
@@ -1106,26 +1090,26 @@ namespace WindowsFormsApplication_AirSet
                                 temp[30] = 0x55;
                                 temp[31] = CrcCheck.GetChecksum(temp, 0, (32 - 0x01));
 
-                                bool write_no = false;
+                                bool needs_write = false;
                                 for (byte i = 0; i < (32 - 0x01); i++)
-                                    if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                    if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                                if (write_no)
+                                if (needs_write)
                                 {
                                     write_operation = true;
                                     nfc_v2_write_blocks(112, 8, temp);
-                                    tmr_nfc_v2_write.Interval = 200;
+                                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                                 }
                                 else
                                 {
-                                    read_not_ok = true;
+                                    step_done = true;
                                 }
                             }
                         }
                     }
-                    else read_not_ok = true;
+                    else step_done = true;
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "85%";
                         bStatus_NFC_Write_In_Process++;
@@ -1141,10 +1125,9 @@ namespace WindowsFormsApplication_AirSet
                 case 21:
                     if (tBtn_D4i.Visible)
                     {
-                        addr = 120;
-                        nfc_v2_read_blocks(addr, 8);
+                        nfc_v2_read_blocks(120, 8);
                         bStatus_NFC_Write_In_Process++;
-                        tmr_nfc_v2_write.Interval = 200;
+                        tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                         tmr_nfc_v2_write.Start();
                     }
                     else
@@ -1156,7 +1139,7 @@ namespace WindowsFormsApplication_AirSet
                     break;
 
                 case 22:
-                    read_not_ok = false;
+                    step_done = false;
                     if (tBtn_D4i.Visible)
                     {
                         if (s > 0)
@@ -1171,9 +1154,8 @@ namespace WindowsFormsApplication_AirSet
                                 string ID_String;
                                 ID_String = frmD4i.Get_ID_String();
 
-                                String ID_StringS = ID_String;
                                 Byte[] ID_StringByte = new Byte[64];
-                                ; try { ID_StringByte = System.Text.Encoding.Default.GetBytes(ID_StringS); }
+                                try { ID_StringByte = System.Text.Encoding.Default.GetBytes(ID_String); }
                                 catch { for (byte i = 0; i < ID_StringByte.Length; i++) ID_StringByte[i] = 0; }
 
                                 Byte[] byte_ID_String = new Byte[60];
@@ -1191,26 +1173,26 @@ namespace WindowsFormsApplication_AirSet
                                 temp[30] = 0x55;
                                 temp[31] = CrcCheck.GetChecksum(temp, 0, (32 - 0x01));
 
-                                bool write_no = false;
+                                bool needs_write = false;
                                 for (byte i = 0; i < (32 - 0x01); i++)
-                                    if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                    if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                                if (write_no)
+                                if (needs_write)
                                 {
                                     write_operation = true;
                                     nfc_v2_write_blocks(120, 8, temp);
-                                    tmr_nfc_v2_write.Interval = 200;
+                                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                                 }
                                 else
                                 {
-                                    read_not_ok = true;
+                                    step_done = true;
                                 }
                             }
                         }
                     }
-                    else read_not_ok = true;
+                    else step_done = true;
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "90%";
                         bStatus_NFC_Write_In_Process++;
@@ -1228,10 +1210,9 @@ namespace WindowsFormsApplication_AirSet
                     {
                         // Block 72 holds the DALI settings. It is only read when the DAL button is
                         // visible.
-                        addr = 72;
-                        nfc_v2_read_blocks(addr, 8);
+                        nfc_v2_read_blocks(72, 8);
                         bStatus_NFC_Write_In_Process++;
-                        tmr_nfc_v2_write.Interval = 200;
+                        tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                         tmr_nfc_v2_write.Start();
                     }
                     else
@@ -1243,7 +1224,7 @@ namespace WindowsFormsApplication_AirSet
                     break;
 
                 case 24:
-                    read_not_ok = false;
+                    step_done = false;
                     if (tBtn_DAL.Visible)
                     {
                         if (s > 0)
@@ -1281,27 +1262,27 @@ namespace WindowsFormsApplication_AirSet
 
                                 temp[31] = CrcCheck.GetChecksum(temp, 0, (32 - 0x01));
 
-                                bool write_no = false;
+                                bool needs_write = false;
                                 for (byte i = 0; i < (32 - 0x01); i++)
-                                    if (byte_get_data[i] != temp[i]) { write_no = true; break; }
+                                    if (byte_get_data[i] != temp[i]) { needs_write = true; break; }
 
-                                if (write_no)
+                                if (needs_write)
                                 {
                                     write_operation = true;
 
                                     nfc_v2_write_blocks(72, 8, temp);
-                                    tmr_nfc_v2_write.Interval = 200;
+                                    tmr_nfc_v2_write.Interval = nfc_v2_set_read_dly_ms;
                                 }
                                 else
                                 {
-                                    read_not_ok = true;
+                                    step_done = true;
                                 }
                             }
                         }
                     }
-                    else read_not_ok = true;
+                    else step_done = true;
 
-                    if (read_not_ok)
+                    if (step_done)
                     {
                         label_STATUS.Text = str_Writing + "95%";
                         bStatus_NFC_Write_In_Process++;
