@@ -78,15 +78,15 @@ namespace WindowsFormsApplication_AirSet
 						frmHome.SetDimOff_H(dimoff_h/100);
 					}
 					
-					ushort addr1, addr2;
+					ushort wd_H, wd_L;
 					// Rounded to whole hundredths: 0.57 * 100 is 56.99... in binary.
-					addr1 = (ushort)Math.Round(dimoff_h);
-					addr2 = (ushort)Math.Round(dimoff_l);
+					wd_H = (ushort)Math.Round(dimoff_h);
+					wd_L = (ushort)Math.Round(dimoff_l);
 					
-					temp[0] = (byte)((addr1>>8)&0xFF);
-					temp[1] = (byte)addr1;
-					temp[2] = (byte)((addr2>>8)&0xFF);
-					temp[3] = (byte)addr2;
+					temp[0] = (byte)((wd_H>>8)&0xFF);
+					temp[1] = (byte)wd_H;
+					temp[2] = (byte)((wd_L>>8)&0xFF);
+					temp[3] = (byte)wd_L;
 
 					wr_block_str = 18;
 					nfc_v2_offline_write_single_block(wr_block_str, temp);
@@ -103,7 +103,7 @@ namespace WindowsFormsApplication_AirSet
 				ushort iout = frmHome.GetIoutSet();
 				ushort dmxaddr = frmDMX.Get_ShortAddr();
 				byte midnight = frmTmr.GetMidNight();
-				byte trigger = 0xFF;
+				byte pwr_on_dim_mode = 0xFF;
 				
 				byte modenfc = frmHome.GetDimModeNFC();
 				
@@ -145,14 +145,14 @@ namespace WindowsFormsApplication_AirSet
 				}
 
                 byte num = 0;
-                // With the DMX page shown, only current, mode, trigger and DMX address are stored,
-                // and no schedule.
+                // With the DMX page shown, only current, mode, power-on dim mode and DMX address are
+                // stored, and no schedule.
                 if (true == tBtn_DMX.Visible)
                 {
 					temp[num++] = (byte)( (iout>>8)&0xFF );
             		temp[num++] = (byte)( iout );
 					temp[num++] = modenfc;
-		        	temp[num++] = trigger;
+		        	temp[num++] = pwr_on_dim_mode;
                     temp[num++] = (byte)((dmxaddr >> 8) & 0xFF);
                     temp[num++] = (byte)(dmxaddr);
                 }
@@ -161,7 +161,7 @@ namespace WindowsFormsApplication_AirSet
 					temp[num++] = (byte)( (iout>>8)&0xFF );
             		temp[num++] = (byte)( iout );
 					temp[num++] = modenfc;
-		        	temp[num++] = trigger;
+		        	temp[num++] = pwr_on_dim_mode;
                 	// Schedule layout: five level/time pairs, then the sixth level without a time,
                 	// then the slew rate, 28 bytes in all. Mode 15 adds the midnight byte at index
                 	// 28.
@@ -197,7 +197,7 @@ namespace WindowsFormsApplication_AirSet
                 	temp[num++] = (byte)(TsSlewRate);
                     if (15 == modenfc)
                     {
-                        temp[num++] = (byte)(midnight);
+                        temp[num++] = midnight;
                     }
                 }
 				// Byte 31 lies outside both layouts, so the checksum never overwrites data.
@@ -293,8 +293,8 @@ namespace WindowsFormsApplication_AirSet
 				temp[num++] = (byte)((vfmin_res>>8)&0xFF);
 				temp[num++] = (byte)(vfmin_res);
 				
-				temp[num++] = (byte)dim1step;
-				temp[num++] = (byte)dim1lev;
+				temp[num++] = dim1step;
+				temp[num++] = dim1lev;
 
 				// 0xE0 at index 18, right after the 18 data bytes, is written only when protection
 				// is enabled.
@@ -465,16 +465,16 @@ namespace WindowsFormsApplication_AirSet
 			}
 			else if( 13 == bStatus_NFC_Write_In_Process )
 			{
-				byte timenum = frmTmr.GetPwrOnTime();
+				byte pwron_time = frmTmr.GetPwrOnTime();
 				
 				// 0xFF from GetPwrOnTime skips the block. Otherwise block 98 holds the value
 				// twice.
-				if( 0xFF != timenum )
+				if( 0xFF != pwron_time )
 				{
 					temp[0] = 0xFF;
 					temp[1] = 0xFF;
-					temp[2] = timenum;
-					temp[3] = timenum;
+					temp[2] = pwron_time;
+					temp[3] = pwron_time;
 
 					wr_block_str = 98;
 					wr_block_end = 98;
@@ -491,7 +491,7 @@ namespace WindowsFormsApplication_AirSet
 			{
 				// Block 99 combines both settings. An unused part stays 0xFF, and the block is
 				// written only if at least one setting applies.
-				bool wr = false;
+				bool needs_write = false;
 
 				temp[0] = 0xFF;
 				temp[1] = 0xFF;
@@ -500,23 +500,23 @@ namespace WindowsFormsApplication_AirSet
 				{
 					temp[0] = 0;
 					temp[1] = 0;
-					wr = true;
+					needs_write = true;
 				}
 
-				byte timenum = frmTmr.GetPwrOnTime();
+				byte pwron_time = frmTmr.GetPwrOnTime();
 				
-				if( 0xFF != timenum )
+				if( 0xFF != pwron_time )
 				{
-					temp[2] = timenum;
+					temp[2] = pwron_time;
 					// Byte 3 is the 8-bit sum of bytes 0 to 2 and wraps. Without a reset, 0xFF +
 					// 0xFF + 5 is 515, stored as 3.
 					temp[3] = temp[0];
 					temp[3] += temp[1];
 					temp[3] += temp[2];
-					wr = true;
+					needs_write = true;
 				}
 				
-				if( true == wr )
+				if( true == needs_write )
 				{
 					wr_block_str = 99;
 					wr_block_end = 99;
