@@ -2,8 +2,8 @@ using System.Linq;
 using System.Text;
 
 /// <summary>
-/// Builds the LED driver's 512-byte NFC tag image that the Gen1 and Gen2 stand-ins serve
-/// (layout in ../shared/devices.md): big-endian words, a checksum at byte 31 of each region.
+/// Builds the LED driver's 512-byte NFC tag image that the Gen1 and Gen2 stand-ins serve:
+/// big-endian words, a checksum at byte 31 of each region.
 /// </summary>
 static class Tag
 {
